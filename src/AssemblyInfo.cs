@@ -1,0 +1,2 @@
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Example")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
