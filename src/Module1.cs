@@ -28,22 +28,22 @@ unsafe internal partial class Module1 {
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static ISupportErrorInfo* ConstructSupportErrorInfo(ISupportErrorInfo* self);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "SimpleStringGetText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static char* SimpleStringGetText(ATL.ap* str);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringConstruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static ATL.ag* StringConstruct(ATL.ag* str, char* text);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringAssign", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static ATL.ag* StringAssign(ATL.ag* str, ATL.ag* source);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringAssignText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -53,7 +53,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int StringCompare(ATL.ag* str, char* text);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringGetText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -63,7 +63,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static ATL.ap* SimpleStringConstruct(ATL.ap* str, ATL.IAtlStringMgr* manager);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "new", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -93,6 +93,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void ArchiveWriteCount(CArchive* archive, uint count);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "ReportViewerGetReporter")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -107,12 +108,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int __CxxDetectRethrow(void* exception);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxThrowInvalidArgException", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void AfxThrowInvalidArgException();
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "WndConstruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -127,12 +128,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static CWnd* WndGetDlgItem(CWnd* wnd, int id);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "WndSetWindowText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void WndSetWindowText(CWnd* wnd, char* text);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "WndGetWindowText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -142,12 +143,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void WndDestroy(CWnd* wnd);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "WndPreTranslateMessage", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int WndPreTranslateMessage(CWnd* wnd, tagMSG* msg);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "WndDestruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -185,12 +186,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* section);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "DlgBaseConstruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static CUiDlgBase* DlgBaseConstruct(CUiDlgBase* dialog, uint templateId, int flags, CWnd* parent);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SysFreeString", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -206,7 +207,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void PiExceptionSetLocation(CPiException* exception, char* file, int line, char* function);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SysStringByteLen", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -236,12 +237,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static HMENU__* GetSubMenu(HMENU__* menu, int position);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxThrowOleException", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void AfxThrowOleException(int hr);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "memcpy_s", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -269,7 +270,7 @@ unsafe internal partial class Module1 {
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static _bstr_t* DocumentGetText(IPrxDocument* document, _bstr_t* result);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxGetAppModuleState", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -279,11 +280,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void EnterCriticalSection(_RTL_CRITICAL_SECTION* section);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "_com_issue_error")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void _com_issue_error(int hr);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "GetCurrentCulture", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -298,19 +300,22 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int GetClientRect(HWND__* window, tagRECT* rect);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "ReporterUpdate")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void ReporterUpdate(CUiPrxBaseReporter* reporter);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "ReporterGetTextFieldsBar")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static CUiCtrlPrxTextFieldsBar* ReporterGetTextFieldsBar(CUiPrxBaseReporter* reporter);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "ReporterGetStyleCombo")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static CUiToolbarComboBoxButton* ReporterGetStyleCombo(CUiPrxBaseReporter* reporter);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "delete", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -330,7 +335,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int DialogCreate(CDialog* dialog, char* templateName, CWnd* parent);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "DialogOnOK", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -340,32 +345,32 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void StreamSeek(CPiStream* stream, int position);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "IntegerEditConstruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static CUiIntegerEdit* IntegerEditConstruct(CUiIntegerEdit* edit);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "IntegerEditDestruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void IntegerEditDestruct(CUiIntegerEdit* edit);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "IntegerEditGetValue", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int IntegerEditGetValue(CUiIntegerEdit* edit);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "IntegerEditSetValue", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int IntegerEditSetValue(CUiIntegerEdit* edit, int value, int notify);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "IntegerEditSetMinimum", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void IntegerEditSetMinimum(CUiIntegerEdit* edit, int value);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "IntegerEditSetMaximum", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -418,7 +423,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void PiResetException();
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "FreeBuffer", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -441,12 +446,12 @@ unsafe internal partial class Module1 {
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void* ImageGetHandle(IGxImage* image);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetAsyncKeyState", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static short GetAsyncKeyState(int key);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "LeaveCriticalSection", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -456,7 +461,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static HMENU__* LoadMenuW(HINSTANCE__* instance, char* name);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetCtrlFormClass", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -466,7 +471,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int CtrlFormInitialize(CUiCtrlForm* form);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "CtrlFormConstruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -486,7 +491,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void RegKeyDestruct(CPiRegKey* key);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SysAllocStringLen", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -505,7 +510,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static HINSTANCE__* LoadLibraryW(char* fileName);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "UiInformationBox", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -520,17 +525,17 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static ATL.ag* PiLoadString(ATL.ag* result, uint id);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxThrowMemoryException", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void AfxThrowMemoryException();
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "DDX_Control", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void DDX_Control(CDataExchange* pDX, int id, CWnd* control);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SysAllocStringByteLen", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -579,7 +584,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int UiConfirmationBox(ATL.ag* message, CWnd* parent);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxGetStringManager", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -598,32 +603,32 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void free(void* memory);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "InterlockedDecrement", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int InterlockedDecrement(int* value);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "AxiomDialogDoModal", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int AxiomDialogDoModal(CUiAxiomDialog* dialog);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "AxiomDialogDestruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void AxiomDialogDestruct(CUiAxiomDialog* dialog);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "AxiomDialogOnInitDialog", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int AxiomDialogOnInitDialog(CUiAxiomDialog* dialog);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "EditDestruct", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void EditDestruct(CEdit* edit);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "InterlockedIncrement", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -633,7 +638,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int FreeLibrary(HINSTANCE__* module);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "AllocateBuffer", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -656,14 +661,17 @@ unsafe internal partial class Module1 {
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int DocumentPrinterPrint(IGxDocumentPrinter* printer);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "TextFieldsBarClear")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void TextFieldsBarClear(CUiCtrlPrxTextFieldsBar* bar);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "TextFieldsBarAddField")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void TextFieldsBarAddField(CUiCtrlPrxTextFieldsBar* bar, ATL.ag* name, int id);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetConstruct")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -672,10 +680,12 @@ unsafe internal partial class Module1 {
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static av* SheetGetInfo(CUiPrxSheet* sheet, av* result);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetGetViewer")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static CUiPrxReportViewer* SheetGetViewer(CUiPrxSheet* sheet);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetFillStyleCombo")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -695,14 +705,17 @@ unsafe internal partial class Module1 {
   [System.Security.SuppressUnmanagedCodeSecurity()]
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   public extern static bool SheetQueryThird(CUiPrxSheet* sheet);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetCommandFirst")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void SheetCommandFirst(CUiPrxSheet* sheet);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetCommandSecond")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void SheetCommandSecond(CUiPrxSheet* sheet);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetCommandThird")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -739,7 +752,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static uint SysStringLen(char* text);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SysAllocString", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -786,20 +799,22 @@ unsafe internal partial class Module1 {
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static HINSTANCE__* BaseModuleGetResourceInstance(ATL.CAtlBaseModule* module, int index);
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "InternalDllMain")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int InternalDllMain(HINSTANCE__* instance, uint reason, void* reserved);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxIsModuleDll", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static int AfxIsModuleDll();
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxGetInstanceHandleHelper", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static HINSTANCE__* AfxGetInstanceHandleHelper();
+  [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "RawDllMain")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -822,32 +837,28 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void Sleep(uint milliseconds);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
-      SetLastError = true)]
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void ThrowModuleLoadException(string message, System.Exception innerException);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
-      SetLastError = true)]
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+  public static void ThrowModuleLoadException(string message, System.Exception innerException) {
+    throw new System.Exception(message, innerException);
+  }
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void ThrowModuleLoadException(string message);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
-      SetLastError = true)]
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+  public static void ThrowModuleLoadException(string message) {
+    throw new System.Exception(message);
+  }
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void ThrowModuleLoadException();
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
-      SetLastError = true)]
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+  public static void ThrowModuleLoadException() {
+    throw new System.Exception();
+  }
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void ThrowModuleUnloadException(System.Exception innerException, System.Exception disconnectedInnerException);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
-      SetLastError = true)]
-  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+  public static void ThrowModuleUnloadException(System.Exception innerException, System.Exception disconnectedInnerException) {
+    throw new System.AggregateException(System.Array.FindAll(new[] { innerException, disconnectedInnerException }, e => e != null));
+  }
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void RegisterModuleUninitializer(System.EventHandler handler);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  public static void RegisterModuleUninitializer(System.EventHandler handler) {
+    System.AppDomain.CurrentDomain.DomainUnload += handler;
+    System.AppDomain.CurrentDomain.ProcessExit += handler;
+  }
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "_cexit", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
@@ -862,12 +873,12 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void terminate();
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "_encode_pointer", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void* _encode_pointer(void* pointer);
-  [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "??", 
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "_decode_pointer", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]

@@ -1,0 +1,1 @@
+int stubs_placeholder;
