@@ -6,8 +6,16 @@ unsafe internal class EventHolder {
     this.sink = sink;
     this.control = control;
   }
-  internal void ChangedPosition(object sender, System.EventArgs e) { throw new System.NotImplementedException(); }
-  internal void CreateTextField(object sender, TXTextControl.TextFieldEventArgs e) { throw new System.NotImplementedException(); }
-  internal void DeleteTextField(object sender, TXTextControl.TextFieldEventArgs e) { throw new System.NotImplementedException(); }
-  internal void ChangedTextField(object sender, TXTextControl.TextFieldEventArgs e) { throw new System.NotImplementedException(); }
+  internal void ChangedPosition(object sender, System.EventArgs e) {
+    Module1.TextControlEventsPositionChanged(sink);
+  }
+  internal void CreateTextField(object sender, TXTextControl.TextFieldEventArgs e) {
+    Module1.TextControlEventsFieldsChanged(sink);
+  }
+  internal void DeleteTextField(object sender, TXTextControl.TextFieldEventArgs e) {
+    Module1.TextControlEventsFieldsChanged(sink);
+  }
+  internal void ChangedTextField(object sender, TXTextControl.TextFieldEventArgs e) {
+    Module1.TextControlEventsFieldsChanged(sink);
+  }
 }
