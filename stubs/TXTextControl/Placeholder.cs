@@ -9,8 +9,8 @@ namespace TXTextControl {
   public class PageMargins { public PageMargins(int l, int t, int r, int b) { } public int Left, Top, Right, Bottom; }
   public class TextFieldEventArgs : System.EventArgs { public TextField TextField; }
   public delegate void TextFieldEventHandler(object sender, TextFieldEventArgs e);
-  public class TextField { public int ID; public string Name, Text; public void ScrollTo() { } }
-  public class TextFieldCollectionBase { public int Count; public TextFieldEnumerator GetEnumerator() => null;
+  public class TextField { public TextField() { } public TextField(string t) { } public int ID; public string Name, Text; public void ScrollTo() { } }
+  public class TextFieldCollectionBase { public int Count; public bool Add(TextField f) => false; public TextFieldEnumerator GetEnumerator() => null;
     public class TextFieldEnumerator { public bool MoveNext() => false; public object Current => null; } }
   public class TableRows { public void Add(TableAddPosition p, int n) { } public void Remove() { } public bool CanRemove; }
   public class TableColumns { public void Add(TableAddPosition p) { } public void Remove() { } }
