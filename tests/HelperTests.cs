@@ -24,7 +24,8 @@ public unsafe class HelperTests {
     var buf = (CPrxDocumentHost.StreamBuffer*) M.@new(8);
     M.StreamBufferAssign(buf, System.Text.Encoding.Unicode.GetBytes("Héllo"));
     Assert.Equal("Héllo", M.ToManagedString(M.StreamBufferToBstr(buf)));
-    // An odd last byte is dropped; an empty array frees the buffer and allocates none.
+    // An odd last byte is dropped. An empty array frees the buffer and allocates none; the copy into
+    // that null buffer then throws (Marshal.Copy checks its destination even for 0 bytes).
     M.StreamBufferAssign(buf, new byte[] { 97, 0, 98, 0, 99 });
     Assert.Equal("ab", M.ToManagedString(M.StreamBufferToBstr(buf)));
     Assert.Throws<ArgumentNullException>(() => M.StreamBufferAssign(buf, new byte[0]));
@@ -149,15 +150,17 @@ public unsafe class HelperTests {
 
   [Fact]
   public void CriticalSectionUnlockTwiceLeavesOnce() {
-    var cs = M.@new(24);
-    var held = (IntPtr) cs;
+    // Unlock reads the section from pointer slot 0 (8 bytes here) and the held flag from byte 4, the
+    // fifth byte of that pointer. A section on the native heap, above 4 GB, therefore reads as held;
+    // the unlock leaves it and clears that byte, so a second unlock does nothing.
+    var held = Marshal.AllocHGlobal(24);
+    var cs = (void*) held;
     InitializeCriticalSection(cs);
     EnterCriticalSection(cs);
     EnterCriticalSection(cs);
-    // The lock's section pointer is in slot 0 and its held flag at byte 4.
     var lk = (ATL.bn*) M.@new(8);
-    *(int*) lk = (int) cs;
-    ((byte*) lk)[4] = 1;
+    *(void**) lk = cs;
+    Assert.NotEqual(0, ((byte*) lk)[4]);
     M.CriticalSectionUnlock(lk);
     M.CriticalSectionUnlock(lk);
     Assert.Equal(0, ((byte*) lk)[4]);
