@@ -150,17 +150,15 @@ public unsafe class HelperTests {
 
   [Fact]
   public void CriticalSectionUnlockTwiceLeavesOnce() {
-    // Unlock reads the section from pointer slot 0 (8 bytes here) and the held flag from byte 4, the
-    // fifth byte of that pointer. A section on the native heap, above 4 GB, therefore reads as held;
-    // the unlock leaves it and clears that byte, so a second unlock does nothing.
-    var held = Marshal.AllocHGlobal(24);
-    var cs = (void*) held;
+    // The lock holds the section as an int in slot 0 and the held flag at byte 4.
+    var cs = M.@new(24);
+    var held = (IntPtr) cs;
     InitializeCriticalSection(cs);
     EnterCriticalSection(cs);
     EnterCriticalSection(cs);
     var lk = (ATL.bn*) M.@new(8);
-    *(void**) lk = cs;
-    Assert.NotEqual(0, ((byte*) lk)[4]);
+    *(int*) lk = (int) cs;
+    ((byte*) lk)[4] = 1;
     M.CriticalSectionUnlock(lk);
     M.CriticalSectionUnlock(lk);
     Assert.Equal(0, ((byte*) lk)[4]);

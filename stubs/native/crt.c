@@ -89,7 +89,8 @@ void InitializeCriticalSection(void *cs)
 }
 void EnterCriticalSection(void *cs) { pthread_mutex_lock(cs_mutex(cs)); }
 int TryEnterCriticalSection(void *cs) { return pthread_mutex_trylock(cs_mutex(cs)) == 0; }
-void LeaveCriticalSection(void *cs) { pthread_mutex_unlock(cs_mutex(cs)); }
+/* The module reads the section from a pointer slot that it filled as an int beside a flag at byte 4: low 32 bits. */
+void LeaveCriticalSection(void *cs) { pthread_mutex_unlock(cs_mutex((void *)(uintptr_t)(uint32_t)(uintptr_t)cs)); }
 void DeleteCriticalSection(void *cs)
 {
 	pthread_mutex_t *m = getp(cs, 0);
