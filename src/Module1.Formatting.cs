@@ -1,4 +1,24 @@
 unsafe internal partial class Module1 {
-  internal static void adi(CUiPrxCtrlDocumentImpl* _this, CUiToolbarComboBoxButton* combo) { throw new System.NotImplementedException(); }
-  internal static void adm(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) { throw new System.NotImplementedException(); }
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "ComboBoxClear")]
+  [System.Security.SuppressUnmanagedCodeSecurity()]
+  public extern static void ComboBoxClear(CUiToolbarComboBoxButton* combo);
+  [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "ComboBoxAddItem")]
+  [System.Security.SuppressUnmanagedCodeSecurity()]
+  public extern static void ComboBoxAddItem(CUiToolbarComboBoxButton* combo, char* text);
+  /// <summary>
+  /// Fills the host's style combo with the text control's formatting style names, replacing what it listed.
+  /// </summary>
+  internal static void adi(CUiPrxCtrlDocumentImpl* _this, CUiToolbarComboBoxButton* combo) {
+    ComboBoxClear(combo);
+    foreach (string name in GetTextControl(_this).FormattingStyles) {
+      fixed (char* text = name) {
+        ComboBoxAddItem(combo, text);
+      }
+
+    }
+
+  }
+  internal static void adm(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) {
+    GetTextControl(_this).Selection.FontName = new string(StringGetText(fontName));
+  }
 }
