@@ -141,7 +141,7 @@ unsafe static class Program {
           Item("Zoom 100%", d => Module1.SetZoom(d, 100)), Item("Zoom 150%", d => Module1.SetZoom(d, 150)),
           Item("Control characters", Module1.ToggleControlChars)),
       new ToolStripMenuItem("Text fields", null,
-          Item("Insert text field", d => Module1.GetTextControl(((CUiPrxCtrlDocumentImpl**) d)[42]).TextFields.Add(new TXTextControl.TextField("value"))),
+          Item("Insert text field", d => Module1.GetTextControl(((CUiPrxCtrlDocumentImpl**) d)[42]).TextFields.Add(new TXTextControl.TextField("value") { Name = "field" })),
           Item("Edit first text field...", EditFirstTextField),
           Item("Scroll to first text field", d => Module1.ScrollToTextField(d, 0)),
           Item("Refresh text fields bar", Module1.UpdateTextFieldsBar)),
