@@ -18,6 +18,7 @@ unsafe internal partial class Module1 {
     }
 
   }
+  /// <summary>Sets the selection's font name from the CString's text.</summary>
   internal static void adm(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) {
     GetTextControl(_this).Selection.FontName = new string(StringGetText(fontName));
   }

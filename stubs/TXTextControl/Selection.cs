@@ -46,8 +46,8 @@ namespace TXTextControl {
       set => tc.Op(() => {
         var p = tc.Paras(); int tail = tc.doc.Length - tc.LineEnd(p[p.Count - 1]);
         for (int i = p.Count - 1; i >= 0; i--)
-          tc.SetRange(p[i], Any.Match(tc.doc, p[i]).Length, value == ListType.Numbered ? (i + 1) + ". " : value == ListType.Bulleted ? "\u2022 " : "", null);
-        tc.TextBox.Select(p[0], tc.doc.Length - tail - p[0]);
+          tc.SetPrefix(p[i], Any.Match(tc.doc, p[i]).Length, value == ListType.Numbered ? (i + 1) + ". " : value == ListType.Bulleted ? "\u2022 " : "");
+        tc.SelectRange(p[0], tc.doc.Length - tail - p[0]);
       });
     }
   }

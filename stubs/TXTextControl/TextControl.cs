@@ -23,7 +23,7 @@ namespace TXTextControl {
   public partial class TextControl : Control {
     sealed class State { internal string Text; internal (Mark m, int s, int l)[] Marks; internal int SelS, SelL; }
 
-    // Mono's RichTextBox keeps ZoomFactor but does not scale its layout, so positions are unzoomed there.
+    // Mono's RichTextBox keeps ZoomFactor but does not scale its layout: there the shown fonts are scaled instead.
     static readonly bool BoxZooms = Type.GetType("Mono.Runtime") == null;
     readonly Box box;
     internal List<Mark> marks = new List<Mark>();
@@ -85,7 +85,10 @@ namespace TXTextControl {
     public Size PageSize { get => pageSize; set { pageSize = value; Relayout(); } }
     public PageMargins PageMargins { get => margins; set { margins = value ?? margins; Relayout(); } }
     // In percent, 10 to 400.
-    public int ZoomFactor { get => zoom; set { zoom = Math.Max(10, Math.Min(400, value)); box.ZoomFactor = zoom / 100f; Relayout(); } }
+    public int ZoomFactor {
+      get => zoom;
+      set { zoom = Math.Max(10, Math.Min(400, value)); if (BoxZooms) box.ZoomFactor = zoom / 100f; else Render(0, doc.Length); Relayout(); }
+    }
     public ViewMode ViewMode { get => viewMode; set { viewMode = value; Relayout(); } }
     public bool ControlChars { get => controlChars; set { controlChars = value; box.Invalidate(); } }
     public bool HideSelection { get => box.HideSelection; set => box.HideSelection = value; }
@@ -107,20 +110,22 @@ namespace TXTextControl {
       }
     }
 
-    internal float ViewZoom => BoxZooms ? zoom / 100f : 1f;
+    internal float ViewZoom => zoom / 100f;
+    float FontZoom => BoxZooms ? 1f : ViewZoom;
     float Dpi() { if (!box.IsHandleCreated) return 96; using (var g = box.CreateGraphics()) return g.DpiY; }
 
     void Relayout() {
       // In page view the lines break at the page's printable width.
-      box.RightMargin = viewMode == ViewMode.PageView ? Math.Max(0, (int)((pageSize.Width - margins.Left - margins.Right) * Dpi() / 100)) : 0;
+      box.RightMargin = viewMode == ViewMode.PageView ? Math.Max(0, (int)((pageSize.Width - margins.Left - margins.Right) * Dpi() * FontZoom / 100)) : 0;
       ruler?.Invalidate(); vruler?.Invalidate();
     }
 
     protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); box.Focus(); }
 
-    // Mono lets the selection run past the text's end.
+    // Mono lets the selection run past the text's end, and its SelectionLength counts each line break twice.
     internal int SelA => Math.Min(box.SelectionStart, doc.Length);
-    internal int SelB => Math.Min(SelA + box.SelectionLength, doc.Length);
+    internal int SelB => Math.Min(SelA + box.SelectedText.Length, doc.Length);
+    internal void SelectRange(int start, int length) => box.Select(start, length);
     internal void Caret(int pos) { box.Select(Math.Max(0, Math.Min(pos, doc.Length)), 0); box.ScrollToCaret(); }
     internal int LineStart(int i) => i <= 0 ? 0 : doc.LastIndexOf('\n', Math.Min(i, doc.Length) - 1) + 1;
     internal int LineEnd(int i) { int e = doc.IndexOf('\n', Math.Min(i, doc.Length)); return e < 0 ? doc.Length : e; }
@@ -176,6 +181,14 @@ namespace TXTextControl {
       Apply(p, r, n, owner, old);
       if (owner != null) { owner.S = start; owner.L = text.Length; if (!marks.Contains(owner)) marks.Add(owner); }
       if (n > 0) Render(p, p + n);
+    }
+
+    // Replaces a paragraph's list prefix: the prefix takes the character formatting of the text after it.
+    internal void SetPrefix(int start, int len, string text) {
+      var after = marks.Where(m => m.A != Attr.None && m.A != Attr.Align && m.L > 0 && m.S == start + len).ToList();
+      SetRange(start, len, text, null);
+      foreach (var m in after) { m.L += m.S - start; m.S = start; }
+      Render(start, start + text.Length, false);
     }
 
     // Moves the marks for r characters at p replaced by n. Text typed at an attribute's end carries
@@ -319,7 +332,7 @@ namespace TXTextControl {
 
     // Shows the model's formatting of [a, b) (at the caret when empty) in the box.
     internal void Render(int a, int b, bool paras = true) {
-      int s0 = box.SelectionStart, l0 = box.SelectionLength;
+      int s0 = SelA, l0 = SelB - SelA;
       busy++; editing++;
       if (b <= a) { box.Select(a, 0); ToBox(CaretFmt(a)); }
       foreach (var (x, y) in b > a ? Segs(a, b) : new List<(int, int)>()) { box.Select(x, y - x); ToBox(At(x)); }
@@ -339,8 +352,8 @@ namespace TXTextControl {
     }
 
     void ToBox(Fmt f) {
-      var key = (f.Name, f.Size, (f.Bold ? FontStyle.Bold : 0) | (f.Italic ? FontStyle.Italic : 0));
-      if (!fonts.TryGetValue(key, out var font)) fonts[key] = font = new Font(f.Name, f.Size, key.Item3);
+      var key = (f.Name, f.Size * FontZoom, (f.Bold ? FontStyle.Bold : 0) | (f.Italic ? FontStyle.Italic : 0));
+      if (!fonts.TryGetValue(key, out var font)) fonts[key] = font = new Font(f.Name, key.Item2, key.Item3);
       if (!font.Equals(box.SelectionFont)) box.SelectionFont = font;
       if (box.SelectionColor.ToArgb() != f.Fore.ToArgb()) box.SelectionColor = f.Fore;
       if (box.SelectionBackColor.ToArgb() != f.Back.ToArgb()) box.SelectionBackColor = f.Back;
@@ -359,6 +372,8 @@ namespace TXTextControl {
     sealed class Box : RichTextBox {
       readonly TextControl tc;
       internal Box(TextControl t) { tc = t; }
+      // Mono loses a selection set over a shown one when it ends after a line break; set from an empty one it holds.
+      public new void Select(int start, int length) { base.Select(start, 0); base.Select(start, length); }
       protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
         switch (keyData) {
           case Keys.Control | Keys.Z: tc.Undo(); return true;
