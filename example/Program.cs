@@ -71,6 +71,9 @@ unsafe static class Program {
   class KeyFilter : IMessageFilter {
     public bool PreFilterMessage(ref Message m) {
       if (m.Msg < 0x0100 || m.Msg > 0x0109) return false;
+      // Only the frame's own messages: a dialog's keys stay in the dialog.
+      Control target = Control.FromHandle(m.HWnd);
+      if (target == null || target.FindForm() != frame) return false;
       tagMSG msg = new tagMSG { message = m.Msg, wParam = (int) (long) m.WParam, lParam = (int) (long) m.LParam };
       return Module1.PreTranslateMessage(document, &msg) != 0;
     }
