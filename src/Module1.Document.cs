@@ -8,17 +8,22 @@ unsafe internal partial class Module1 {
   [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
   internal delegate void CommandRangeHandler(CUiPrxCtrlDocument* document, uint id);
   // The delegates behind the native tables are kept here so that the function pointers stay valid.
-  static readonly System.Delegate[] nativeEntries = {
+  static readonly System.Delegate[] sheetEntries = {
     new SheetEntry(sheet => UpdateTextFieldsBarFromSheet((CUiPrxCtrlDocument*) sheet)),
-    new SheetComboEntry((sheet, combo) => FillComboBox((CUiPrxCtrlDocument*) (((uint) sheet) - ((uint) 124)), combo)),
-    new FocusHandler(OnSetFocus),
-    new CommandRangeHandler(OnTableCommand)
+    new SheetComboEntry((sheet, combo) => FillComboBox((CUiPrxCtrlDocument*) (((uint) sheet) - ((uint) 124)), combo))
   };
+  static readonly System.Delegate[] messageMapEntries = { new FocusHandler(OnSetFocus), new CommandRangeHandler(OnTableCommand) };
   static void** sheetVtable;
   static AFX_MSGMAP* messageMap;
 
-  static void* EntryPointer(int index) {
-    return System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(nativeEntries[index]).ToPointer();
+  /// <summary>A table of function pointers in native memory, one for each delegate, in their order.</summary>
+  static void** FunctionTable(System.Delegate[] entries) {
+    void** table = (void**) @new(((uint) (4 * entries.Length)));
+    for (int i = 0; i < entries.Length; i++) {
+      table[i] = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(entries[i]).ToPointer();
+    }
+
+    return table;
   }
   /// <summary>
   /// The document's constructor: the base form, the sheet part at byte 124 with the vtable through which the viewer
@@ -31,9 +36,7 @@ unsafe internal partial class Module1 {
     SheetConstruct(sheet, null);
     if (sheetVtable == null) {
       // Slot 0 refreshes the text fields bar, slot 1 fills the style combo.
-      sheetVtable = (void**) @new(((uint) 8));
-      sheetVtable[0] = EntryPointer(0);
-      sheetVtable[1] = EntryPointer(1);
+      sheetVtable = FunctionTable(sheetEntries);
     }
 
     ((void***) sheet)[0] = sheetVtable;
@@ -72,8 +75,9 @@ unsafe internal partial class Module1 {
     if (messageMap == null) {
       void** map = (void**) @new(((uint) 8));
       uint* entries = (uint*) @new(((uint) 72));
-      MessageMapEntry(entries, 0x0007u, 0u, 0u, EntryPointer(2));
-      MessageMapEntry(entries + 8, 0x0111u, 25563u, 25571u, EntryPointer(3));
+      void** handlers = FunctionTable(messageMapEntries);
+      MessageMapEntry(entries, 0x0007u, 0u, 0u, handlers[0]);
+      MessageMapEntry(entries + 8, 0x0111u, 25563u, 25571u, handlers[1]);
       map[1] = entries;
       messageMap = (AFX_MSGMAP*) map;
     }

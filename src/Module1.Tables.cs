@@ -42,11 +42,7 @@ unsafe internal partial class Module1 {
     DlgBaseConstruct(((CUiDlgBase*) _this), 25579u, 0, parent);
     if (insertTableVtable == null) {
       // [0] OnInitDialog, [1] DoDataExchange, [2] OnOK.
-      insertTableVtable = (void**) @new(((uint) 12));
-      for (int i = 0; i < 3; i++) {
-        insertTableVtable[i] = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(insertTableEntries[i]).ToPointer();
-      }
-
+      insertTableVtable = FunctionTable(insertTableEntries);
     }
 
     ((void***) _this)[0] = insertTableVtable;

@@ -23,12 +23,7 @@ unsafe internal partial class Module1 {
     DlgBaseConstruct(((CUiDlgBase*) _this), 25853u, 0, parent);
     if (textFieldEditVtable == null) {
       // [0] OnInitDialog, [1] DoDataExchange, [2] OnOK.
-      void** vtable = (void**) @new(((uint) 12));
-      for (int i = 0; i < 3; i++) {
-        vtable[i] = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(textFieldEditEntries[i]).ToPointer();
-      }
-
-      textFieldEditVtable = vtable;
+      textFieldEditVtable = FunctionTable(textFieldEditEntries);
     }
 
     ((void***) _this)[0] = textFieldEditVtable;
