@@ -96,10 +96,11 @@ unsafe static class Program {
     });
   }
 
-  static void SetFontName(CUiPrxCtrlDocument* d, string name) {
-    int text;
-    fixed (char* chars = name) Module1.StringConstruct((ATL.ag*) &text, chars);
-    Module1.SetFontName(d, (ATL.ag*) &text);
+  /// <summary>A CString holding the text: the 4-byte address of its characters.</summary>
+  static ATL.ag* CString(string text) {
+    ATL.ag* s = (ATL.ag*) Module1.@new(4);
+    fixed (char* chars = text) Module1.StringConstruct(s, chars);
+    return s;
   }
 
   static MenuStrip Menu() {
@@ -128,7 +129,7 @@ unsafe static class Program {
       new ToolStripMenuItem("Format", null,
           Item("Bold", Module1.ToggleBold), Item("Italic", Module1.ToggleItalic),
           Item("Size 12", d => Module1.SetFontSize(d, 12)), Item("Size 20", d => Module1.SetFontSize(d, 20)),
-          Item("Font DejaVu Serif", d => SetFontName(d, "DejaVu Serif")),
+          Item("Font DejaVu Serif", d => Module1.SetFontName(d, CString("DejaVu Serif"))),
           Item("Text red", d => Module1.SetTextForeColor(d, 0x0000FF)), Item("Background yellow", d => Module1.SetTextBackColor(d, 0x00FFFF)),
           Item("Font dialog...", Module1.ShowFontDialog), Item("Font (document)...", Module1.OnFont)),
       new ToolStripMenuItem("Paragraph", null,
@@ -159,11 +160,8 @@ unsafe static class Program {
     TXTextControl.TextField field = Module1.GetTextFieldAt(((CUiPrxCtrlDocumentImpl**) d)[42], 0);
     if (field == null) return;
     CUiTextFieldEditDlg* dialog = Module1.TextFieldEditConstruct((CUiTextFieldEditDlg*) Module1.@new(556), (CWnd*) d);
-    int name, value;
-    fixed (char* n = field.Name) Module1.StringConstruct((ATL.ag*) &name, n);
-    fixed (char* v = field.Text) Module1.StringConstruct((ATL.ag*) &value, v);
-    Module1.TextFieldEditSetName(dialog, (ATL.ag*) &name);
-    Module1.TextFieldEditSetValue(dialog, (ATL.ag*) &value);
+    Module1.TextFieldEditSetName(dialog, CString(field.Name));
+    Module1.TextFieldEditSetValue(dialog, CString(field.Text));
     if (Module1.AxiomDialogDoModal((CUiAxiomDialog*) dialog) == 1) {
       field.Name = new string(Module1.StringGetText((ATL.ag*) ((byte*) dialog + 548)));
       field.Text = new string(Module1.StringGetText((ATL.ag*) ((byte*) dialog + 552)));
