@@ -1,5 +1,6 @@
-// The host's part: a frame that loads the module, creates its document and the document's window, attaches a viewer
-// with a reporter, hands key messages to the document and sends it commands from a menu.
+// The host's part: a frame that loads the module, registers the window its dialogs show in, creates its document and
+// the document's window, attaches a viewer with a reporter, hands key messages to the document and sends it commands
+// from a menu.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -18,6 +19,7 @@ unsafe static class Program {
 
   [STAThread]
   static void Main() {
+    DialogWindow.Register();
     frame = new Form { Text = "Document", Width = 1000, Height = 700 };
     Panel view = new Panel { Dock = DockStyle.Fill };
     ListBox bar = new ListBox { Dock = DockStyle.Right, Width = 180 };

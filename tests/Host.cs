@@ -17,6 +17,9 @@ internal unsafe sealed class Host : System.IDisposable {
   public readonly CUiPrxCtrlDocument* Document;
   public readonly CUiPrxReportViewer* Viewer;
 
+  // The host's start: the module's dialogs show in the host's dialog window.
+  static Host() => DialogWindow.Register();
+
   public Host(bool withReporter = true) {
     Document = (CUiPrxCtrlDocument*) Module1.CreateObject();
     Module1.CreateDocumentWindow(Document, Frame);
@@ -50,6 +53,30 @@ internal unsafe sealed class Host : System.IDisposable {
     ATL.ag* s = (ATL.ag*) Module1.@new(4);
     fixed (char* chars = text) Module1.StringConstruct(s, chars);
     return s;
+  }
+
+  /// <summary>
+  /// Answers the next dialog window once it is shown: fills the inputs named by the control ids, then presses OK or
+  /// Cancel.
+  /// </summary>
+  public static void AnswerDialog(bool ok, params (int id, object value)[] inputs) {
+    Timer timer = new Timer { Interval = 50 };
+    timer.Tick += (s, e) => {
+      Form[] forms = new Form[Application.OpenForms.Count];
+      ((System.Collections.ICollection) Application.OpenForms).CopyTo(forms, 0);
+      foreach (Form form in forms) {
+        if (!form.Text.StartsWith("Dialog ")) continue;
+        timer.Dispose();
+        foreach ((int id, object value) in inputs) {
+          Control input = form.Controls[id.ToString()];
+          if (input is NumericUpDown number) number.Value = (int) value;
+          else input.Text = (string) value;
+        }
+        ((Button) (ok ? form.AcceptButton : form.CancelButton)).PerformClick();
+        return;
+      }
+    };
+    timer.Start();
   }
 
   public void Dispose() => Frame.Dispose();

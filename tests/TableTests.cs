@@ -41,7 +41,8 @@ public unsafe class TableTests {
   [Fact]
   public void TableCommandsInsertEditFormatAndRemoveATable() {
     using (Host host = new Host()) {
-      // The insert table dialog, confirmed as shown, gives its first 3 columns by 2 rows.
+      // The insert table window, confirmed as shown, gives the dialog's first 3 columns by 2 rows.
+      Host.AnswerDialog(true);
       M.OnTableCommand(host.Document, 25564);
       Assert.Equal("2x3", Shape(host));
       string[] shapes = new[] { 25569u, 25570u, 25567u, 25568u, 25563u, 25566u }.Select(id => {
@@ -73,12 +74,25 @@ public unsafe class TableTests {
     using (Host host = new Host()) {
       host.Control.Selection.Text = "x";
       Assert.Equal(new[] { false, true, false }, new[] { M.CanRemoveRow(host.Document), M.CanInsertTable(host.Document), M.CanEditTable(host.Document) });
+      Host.AnswerDialog(true);
       M.OnTableCommand(host.Document, 25564);
       Assert.Equal(new[] { true, true, true }, new[] { M.CanRemoveRow(host.Document), M.CanInsertTable(host.Document), M.CanEditTable(host.Document) });
       host.Control.TextBox.ReadOnly = true;
       Assert.Equal(new[] { true, false, false }, new[] { M.CanRemoveRow(host.Document), M.CanInsertTable(host.Document), M.CanEditTable(host.Document) });
       host.Control.Selection.Start = 0;
       Assert.False(M.CanRemoveRow(host.Document));
+    }
+  }
+
+  [Fact]
+  public void TheInsertTableWindowGivesTheEnteredSizeAndCancelGivesNoTable() {
+    using (Host host = new Host()) {
+      Host.AnswerDialog(false, (25580, 5), (25581, 4));
+      M.OnTableCommand(host.Document, 25564);
+      Assert.Equal("none", Shape(host));
+      Host.AnswerDialog(true, (25580, 5), (25581, 4));
+      M.OnTableCommand(host.Document, 25564);
+      Assert.Equal("4x5", Shape(host));
     }
   }
 

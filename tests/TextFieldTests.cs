@@ -4,7 +4,6 @@ using TXTextControl;
 using Xunit;
 
 public unsafe class TextFieldTests {
-  [DllImport("stubs")] static extern int WndGetDlgCtrlID(CWnd* wnd);
 
   static TextField Add(Host host, string name, string text, int id = 0) {
     TextField field = new TextField(text) { Name = name, ID = id };
@@ -48,13 +47,15 @@ public unsafe class TextFieldTests {
   }
 
   [Fact]
-  public void TheEditDialogRoundTripsAFieldsNameAndValue() {
+  public void TheEditWindowGivesBackTheEnteredNameAndValueAndCancelKeepsTheOldOnes() {
     using (Host host = new Host()) {
-      TextField field = Add(host, "customer", "Jane Doe");
-      CUiTextFieldEditDlg* dialog = Dialog(field.Name, field.Text);
-      Assert.Equal(1, Module1.AxiomDialogDoModal((CUiAxiomDialog*) dialog));
+      CUiTextFieldEditDlg* dialog = Dialog("customer", "Jane Doe");
+      Host.AnswerDialog(false, (25854, "client"), (25856, "John Roe"));
+      Assert.Equal(2, Module1.AxiomDialogDoModal((CUiAxiomDialog*) dialog));
       Assert.Equal(new[] { "customer", "Jane Doe" }, new[] { Text(dialog, 548), Text(dialog, 552) });
-      Assert.Equal(new[] { 25854, 25856 }, new[] { WndGetDlgCtrlID((CWnd*) ((byte*) dialog + 380)), WndGetDlgCtrlID((CWnd*) ((byte*) dialog + 464)) });
+      Host.AnswerDialog(true, (25854, "client"), (25856, "John Roe"));
+      Assert.Equal(1, Module1.AxiomDialogDoModal((CUiAxiomDialog*) dialog));
+      Assert.Equal(new[] { "client", "John Roe" }, new[] { Text(dialog, 548), Text(dialog, 552) });
       Module1.TextFieldEditDestruct(dialog);
     }
   }

@@ -1,12 +1,15 @@
 /* Stand-in for MFC and the host's MFC-based UI library: module state, culture, DLL main hooks,
    windows and edits (text and control id only, no real windows), dialogs driven through the
-   module's vtable, the base form, the information box, key state, and MFC's exceptions. */
+   module's vtable and shown in the window the host registers, the base form, the information
+   box, key state, and MFC's exceptions. */
 #include "stubs.h"
 #include <limits.h>
 #include <stdlib.h>
 
-enum { W_TEXT = 0, W_ID = 16, E_VALUE = 20, E_MIN = 24, E_MAX = 28 };
-enum { D_RESULT = 16, D_TEMPLATE = 20, D_PARENT = 24 };
+enum { W_TEXT = 0, W_INTEGER = 8, W_ID = 16, E_VALUE = 20, E_MIN = 24, E_MAX = 28 };
+/* The dialog's base part ends where the module's own members start, at byte 380. */
+enum { D_RESULT = 16, D_TEMPLATE = 20, D_PARENT = 24, D_COUNT = 32, D_CONTROLS = 40 };
+enum { D_MAX = (380 - D_CONTROLS) / 8 };
 
 void AfxThrowMemoryException(void) { throw_managed("System", "OutOfMemoryException", NULL, 0); }
 void AfxThrowInvalidArgException(void) { throw_managed("System", "ArgumentException", NULL, 0); }
@@ -103,10 +106,12 @@ void *CtrlFormConstruct(void *form, uint32_t templateId)
 
 void UiInformationBox(uint32_t id, void *parent) { record("UiInformationBox", (int)id); }
 
-/* Windows: pointer slot 0 = text (arena copy, NULL = empty), int at 16 = control id. */
+/* Windows: pointer slot 0 = text (arena copy, NULL = empty), int at 8 = integer edit or not,
+   int at 16 = control id. */
 void *WndConstruct(void *w)
 {
 	setp(w, W_TEXT, NULL);
+	seti(w, W_INTEGER, 0);
 	seti(w, W_ID, 0);
 	return w;
 }
@@ -152,6 +157,7 @@ short GetAsyncKeyState(int key)
 void *IntegerEditConstruct(void *e)
 {
 	WndConstruct(e);
+	seti(e, W_INTEGER, 1);
 	seti(e, E_VALUE, 0);
 	seti(e, E_MIN, INT_MIN);
 	seti(e, E_MAX, INT_MAX);
@@ -167,34 +173,70 @@ int IntegerEditSetValue(void *e, int v, int notify)
 void IntegerEditSetMinimum(void *e, int v) { seti(e, E_MIN, v); }
 void IntegerEditSetMaximum(void *e, int v) { seti(e, E_MAX, v); }
 
-/* Dialogs: the module's vtable in slot 0: [0] OnInitDialog, [1] DoDataExchange, [2] OnOK. */
+/* Dialogs: the module's vtable in slot 0: [0] OnInitDialog, [1] DoDataExchange, [2] OnOK. The
+   controls bound by DDX_Control are kept in the base part, in binding order. */
 typedef struct { void *dlg; int save; } dataexchange;
+/* What the dialog window gets of each bound control, to show it in an input. */
+typedef struct { void *wnd; int id, integer, value, min, max; const uint16_t *text; } dlgcontrol;
+typedef int (*dialogwindow)(int templateId, int count, dlgcontrol *controls); /* 1 = OK */
+static dialogwindow window;
+
+/* Host API: the host's modal window for dialogs, registered at its start. */
+void HostSetDialogWindow(dialogwindow w) { __atomic_store_n(&window, w, __ATOMIC_RELEASE); }
 
 void *DlgBaseConstruct(void *d, uint32_t templateId, int flags, void *parent)
 {
 	seti(d, D_RESULT, 0);
 	seti(d, D_TEMPLATE, (int)templateId);
 	setp(d, D_PARENT, parent);
+	seti(d, D_COUNT, 0);
 	return d;
 }
 
-void DDX_Control(void *dx, int id, void *w) { seti(w, W_ID, id); }
+void DDX_Control(void *dx, int id, void *w)
+{
+	void *d = ((dataexchange *)dx)->dlg;
+	int n = geti(d, D_COUNT);
+	seti(w, W_ID, id);
+	if (n < D_MAX) {
+		setp(d, D_CONTROLS + 8 * n, w);
+		seti(d, D_COUNT, n + 1);
+	}
+}
 
 int AxiomDialogOnInitDialog(void *d)
 {
 	fnptr *vt = getp(d, 0);
 	dataexchange dx = { d, 0 };
+	seti(d, D_COUNT, 0);
 	if (vt && vt[1])
 		((void (*)(void *, void *))vt[1])(d, &dx);
 	return 1;
 }
 
-/* Modal run: the user confirms what is shown when OnInitDialog succeeds. */
+/* Modal run: after OnInitDialog succeeds, the host's window shows each bound control; its OK has
+   written the inputs back, and the module's OnOK reads them and ends with IDOK. Cancel, or no
+   window registered (no user to confirm), ends with IDCANCEL. */
 int AxiomDialogDoModal(void *d)
 {
 	fnptr *vt = getp(d, 0);
+	dialogwindow show = __atomic_load_n(&window, __ATOMIC_ACQUIRE);
+	dlgcontrol c[D_MAX];
+	int i, n;
 	seti(d, D_RESULT, 2);
-	if (vt && ((int (*)(void *))vt[0])(d))
+	if (!vt || !((int (*)(void *))vt[0])(d) || !show)
+		return geti(d, D_RESULT);
+	n = geti(d, D_COUNT);
+	for (i = 0; i < n; i++) {
+		c[i].wnd = getp(d, D_CONTROLS + 8 * i);
+		c[i].id = geti(c[i].wnd, W_ID);
+		c[i].integer = geti(c[i].wnd, W_INTEGER);
+		c[i].value = geti(c[i].wnd, E_VALUE);
+		c[i].min = geti(c[i].wnd, E_MIN);
+		c[i].max = geti(c[i].wnd, E_MAX);
+		c[i].text = getp(c[i].wnd, W_TEXT);
+	}
+	if (show(geti(d, D_TEMPLATE), n, c))
 		((void (*)(void *))vt[2])(d);
 	return geti(d, D_RESULT);
 }
