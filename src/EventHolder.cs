@@ -1,4 +1,6 @@
-/// <summary>Hands the text control's events to the document's event sink.</summary>
+/// <summary>
+/// Hands the text control's events to the document's event sink.
+/// </summary>
 unsafe internal class EventHolder {
   readonly TextControlEvents* sink;
   readonly PrxTextControl control;

@@ -6,7 +6,8 @@ unsafe internal partial class Module1 {
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void ComboBoxAddItem(CUiToolbarComboBoxButton* combo, char* text);
   /// <summary>
-  /// Fills the host's style combo with the text control's formatting style names, replacing what it listed.
+  /// Fills the host's style combo with the text control's formatting style names, replacing what
+  /// it listed.
   /// </summary>
   internal static void adi(CUiPrxCtrlDocumentImpl* _this, CUiToolbarComboBoxButton* combo) {
     ComboBoxClear(combo);
@@ -18,7 +19,9 @@ unsafe internal partial class Module1 {
     }
 
   }
-  /// <summary>Sets the selection's font name from the CString's text.</summary>
+  /// <summary>
+  /// Sets the selection's font name from the CString's text.
+  /// </summary>
   internal static void adm(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) {
     GetTextControl(_this).Selection.FontName = new string(StringGetText(fontName));
   }

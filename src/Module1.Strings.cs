@@ -60,9 +60,9 @@ unsafe internal partial class Module1 {
     // Byte 0 records whether the WPF library could be loaded. Where PresentationFramework is not
     // installed, as on Mono, the flag stays false.
     bool loaded;
-    try {
+    try{
       loaded = System.Reflection.Assembly.Load("PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") != null;
-    } catch (System.IO.IOException) {
+    }catch (System.IO.IOException) {
       loaded = false;
     }
 

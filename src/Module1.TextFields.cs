@@ -5,21 +5,22 @@ unsafe internal partial class Module1 {
   internal delegate void TextFieldEditExchangeEntry(CUiTextFieldEditDlg* dialog, CDataExchange* pDX);
   [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
   internal delegate void TextFieldEditOkEntry(CUiTextFieldEditDlg* dialog);
-  // The delegates behind the dialog's vtable are kept here so that the function pointers stay valid.
-  static readonly System.Delegate[] textFieldEditEntries = {
+  // The delegates behind the dialog's vtable are kept here so that the function pointers stay
+  // valid.
+  internal static readonly System.Delegate[] textFieldEditEntries = {
     new TextFieldEditInitEntry(TextFieldEditOnInitDialog),
     new TextFieldEditExchangeEntry(TextFieldEditDoDataExchange),
     new TextFieldEditOkEntry(TextFieldEditOnOK)
   };
-  static void** textFieldEditVtable;
-
+  internal static void** textFieldEditVtable;
   /// <summary>
-  /// The text field edit dialog's constructor, in a block of 556 bytes: the dialog base, the module's vtable in
-  /// pointer slot 0, the name and value edits at bytes 380 and 464, and the CStrings name and value at 548 and 552,
-  /// both empty.
+  /// The text field edit dialog's constructor, in a block of 556 bytes: the dialog base, the
+  /// module's vtable in pointer slot 0, the name and value edits at bytes 380 and 464, and the
+  /// CStrings name and value at 548 and 552, both empty.
   /// </summary>
   internal static CUiTextFieldEditDlg* TextFieldEditConstruct(CUiTextFieldEditDlg* _this, CWnd* parent) {
-    // The dialog's resource is the host's: its template id is not known from this module, so a plain id is used.
+    // The dialog's resource is the host's: its template id is not known from this module, so a
+    // plain id is used.
     DlgBaseConstruct(((CUiDlgBase*) _this), 25853u, 0, parent);
     if (textFieldEditVtable == null) {
       // [0] OnInitDialog, [1] DoDataExchange, [2] OnOK.
@@ -33,22 +34,26 @@ unsafe internal partial class Module1 {
     StringConstruct(((ATL.ag*) (((uint) _this) + ((uint) 552))), (char*) null);
     return _this;
   }
-  /// <summary>The destructor: the two edits, then the dialog base. The CStrings are left, as the module does.</summary>
+  /// <summary>
+  /// The destructor: the two edits, then the dialog base. The CStrings are left, as the module
+  /// does.
+  /// </summary>
   internal static void TextFieldEditDestruct(CUiTextFieldEditDlg* _this) {
     EditDestruct(((CEdit*) (((uint) _this) + ((uint) 464))));
     EditDestruct(((CEdit*) (((uint) _this) + ((uint) 380))));
     DlgBaseDestruct(((CUiDlgBase*) _this));
   }
   /// <summary>
-  /// Refills the viewer's text fields bar with each field's name and ID, in the control's order, so that an index
-  /// of the bar is the index that ScrollToTextField takes.
+  /// Refills the viewer's text fields bar with each field's name and ID, in the control's order,
+  /// so that an index of the bar is the index that ScrollToTextField takes.
   /// </summary>
   internal static void adj(CUiPrxCtrlDocumentImpl* _this, CUiCtrlPrxTextFieldsBar* bar) {
     TextFieldsBarClear(bar);
     TXTextControl.TextFieldCollectionBase.TextFieldEnumerator enumerator = GetTextControl(_this).TextFields.GetEnumerator();
     while (enumerator.MoveNext()) {
       TXTextControl.TextField field = (TXTextControl.TextField) (object) enumerator.Current;
-      // The name goes to the bar as a CString, whose object is the 4-byte address of its characters.
+      // The name goes to the bar as a CString, whose object is the 4-byte address of its
+      // characters.
       int name;
       fixed (char* text = field.Name) {
         StringConstruct(((ATL.ag*) &name), text);

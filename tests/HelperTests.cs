@@ -11,11 +11,6 @@ public unsafe class HelperTests {
   [DllImport("stubs")] static extern void EnterCriticalSection(void* cs);
   [DllImport("stubs")] static extern int TryEnterCriticalSection(void* cs);
 
-  static ATL.ag* Str(string s) {
-    var p = (ATL.ag*) M.@new(4);
-    fixed (char* c = s) M.StringConstruct(p, c);
-    return p;
-  }
   static int* Head(void* s) => (int*) (*(int*) s - 16);
   static string Text(void* s) => new string((char*) *(int*) s);
 
@@ -72,7 +67,7 @@ public unsafe class HelperTests {
 
   [Fact]
   public void CStringCopySharesUnlessLockedAndPrepareWriteForks() {
-    var s = Str("abc");
+    var s = Host.CString("abc");
     var t = (ATL.ag*) M.@new(4);
     M.StringConstruct(t, s);
     Assert.Equal(*(int*) s, *(int*) t);
@@ -94,7 +89,7 @@ public unsafe class HelperTests {
   [Fact]
   public void PrepareWriteDoublesUpTo1024ThenAdds1024AndNeverShortens() {
     // The manager rounds a capacity up by at most 8 characters, as ATL's does.
-    var s = (ATL.aq*) Str("abc");
+    var s = (ATL.aq*) Host.CString("abc");
     M.PrepareWrite(s, 600);
     int c = Head(s)[2];
     Assert.InRange(c, 600, 608);

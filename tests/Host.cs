@@ -6,7 +6,6 @@ internal unsafe sealed class Host : System.IDisposable {
   [DllImport("stubs")] public static extern CUiPrxReportViewer* HostCreateViewer(int withReporter);
   [DllImport("stubs")] public static extern void HostAttachViewer(CUiPrxSheet* sheet, CUiPrxReportViewer* viewer);
   [DllImport("stubs")] public static extern int HostCount(string name, int value);
-  [DllImport("stubs")] public static extern int HostLast(string name);
   [DllImport("stubs")] public static extern int HostBarCount(CUiCtrlPrxTextFieldsBar* bar);
   [DllImport("stubs")] public static extern char* HostBarName(CUiCtrlPrxTextFieldsBar* bar, int index);
   [DllImport("stubs")] public static extern int HostBarId(CUiCtrlPrxTextFieldsBar* bar, int index);

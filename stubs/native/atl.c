@@ -35,12 +35,6 @@ static sdata *data_of(void *str)
 	return v ? (sdata *)PTR(v - 16) : NULL;
 }
 
-void *AfxGetStringManager(void)
-{
-	nil_data();
-	return manager;
-}
-
 void *StringMgrAllocate(void *mgr, int n, int charSize)
 {
 	sdata *d;
@@ -123,12 +117,6 @@ void *StringAssign(void *str, void *src)
 {
 	sdata *s = data_of(src);
 	cstr_assign(str, cstr_text(src), s ? s->len : 0);
-	return str;
-}
-
-void *StringAssignText(void *str, const uint16_t *text)
-{
-	cstr_assign(str, text, len16(text));
 	return str;
 }
 

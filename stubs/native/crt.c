@@ -91,15 +91,6 @@ void EnterCriticalSection(void *cs) { pthread_mutex_lock(cs_mutex(cs)); }
 int TryEnterCriticalSection(void *cs) { return pthread_mutex_trylock(cs_mutex(cs)) == 0; }
 /* The module reads the section from a pointer slot that it filled as an int beside a flag at byte 4: low 32 bits. */
 void LeaveCriticalSection(void *cs) { pthread_mutex_unlock(cs_mutex((void *)(uintptr_t)(uint32_t)(uintptr_t)cs)); }
-void DeleteCriticalSection(void *cs)
-{
-	pthread_mutex_t *m = getp(cs, 0);
-	if (m) {
-		pthread_mutex_destroy(m);
-		free(m);
-		setp(cs, 0, NULL);
-	}
-}
 
 /* Per-process cookie in the low 31 bits, so an encoded arena address still fits an int. */
 static uintptr_t cookie_v;
@@ -120,6 +111,5 @@ static uintptr_t cookie(void)
 
 void *_encode_pointer(void *p) { return (void *)((uintptr_t)p ^ cookie()); }
 void *_decode_pointer(void *p) { return (void *)((uintptr_t)p ^ cookie()); }
-void *_encoded_null(void) { return _encode_pointer(NULL); }
 
 void _cexit(void) { record("_cexit", 0); }

@@ -42,17 +42,6 @@ int HostCount(const char *name, int value)
 	return n;
 }
 
-int HostLast(const char *name)
-{
-	int i, v = -1;
-	pthread_mutex_lock(&rlock);
-	for (i = nrecs - 1; i >= 0 && v == -1; i--)
-		if (!strcmp(recs[i].name, name))
-			v = recs[i].value;
-	pthread_mutex_unlock(&rlock);
-	return v;
-}
-
 /* Lists */
 static void list_clear(list *l)
 {
