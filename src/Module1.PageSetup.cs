@@ -1,8 +1,10 @@
 unsafe internal partial class Module1 {
-  // ShowPageSetup's gate. Its dialog starts from a new PageSettings and FindPaperSize from a new
-  // PrintDocument, and both take the default printer's settings; so page setup is offered only
-  // when a printer is installed and the default one is valid (among the installed printers) and
-  // lists paper sizes. The document itself is not consulted.
+  /// <summary>
+  /// ShowPageSetup's gate. Its dialog starts from a new PageSettings and FindPaperSize from a new
+  /// PrintDocument, and both take the default printer's settings; so page setup is offered only
+  /// when a printer is installed and the default one is valid (among the installed printers) and
+  /// lists paper sizes. The document itself is not consulted.
+  /// </summary>
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool adp(CUiPrxCtrlDocumentImpl* _this) {
     try{
