@@ -20,17 +20,15 @@ public unsafe class FormattingTests {
 
   // Runs a handler's dialog: fills its combo and text boxes with the values, presses OK.
   static void Ok(System.Action show, params object[] values) {
-    using (Timer t = new Timer { Interval = 100, Enabled = true }) {
-      t.Tick += (s, e) => {
-        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.AcceptButton != null).ToArray()) {
-          t.Stop();
-          foreach (var (c, v) in f.Controls.Cast<Control>().Where(c => c is ComboBox || c is TextBox).Zip(values, (c, v) => (c, v)))
-            if (c is ComboBox box) box.SelectedItem = v; else c.Text = (string) v;
-          f.AcceptButton.PerformClick();
-        }
-      };
-      show();
-    }
+    bool answered = false;
+    Host.OnNextDialog(f => {
+      answered = true;
+      foreach (var (c, v) in f.Controls.Cast<Control>().Where(c => c is ComboBox || c is TextBox).Zip(values, (c, v) => (c, v)))
+        if (c is ComboBox box) box.SelectedItem = v; else c.Text = (string) v;
+      f.AcceptButton.PerformClick();
+    });
+    show();
+    Assert.True(answered);
   }
 
   [Fact]

@@ -54,29 +54,31 @@ internal unsafe sealed class Host : System.IDisposable {
     return s;
   }
 
-  /// <summary>
-  /// Answers the next dialog window once it is shown: fills the inputs named by the control ids, then presses OK or
-  /// Cancel.
-  /// </summary>
-  public static void AnswerDialog(bool ok, params (int id, object value)[] inputs) {
+  /// <summary>Hands the next dialog (a form with an OK button) to answer once it is shown.</summary>
+  public static void OnNextDialog(System.Action<Form> answer) {
     Timer timer = new Timer { Interval = 50 };
     timer.Tick += (s, e) => {
       Form[] forms = new Form[Application.OpenForms.Count];
       ((System.Collections.ICollection) Application.OpenForms).CopyTo(forms, 0);
       foreach (Form form in forms) {
-        if (!form.Text.StartsWith("Dialog ")) continue;
+        if (form.AcceptButton == null) continue;
         timer.Dispose();
-        foreach ((int id, object value) in inputs) {
-          Control input = form.Controls[id.ToString()];
-          if (input is NumericUpDown number) number.Value = (int) value;
-          else input.Text = (string) value;
-        }
-        ((Button) (ok ? form.AcceptButton : form.CancelButton)).PerformClick();
+        answer(form);
         return;
       }
     };
     timer.Start();
   }
+
+  /// <summary>Answers the next dialog window: fills the inputs named by control ids, then presses OK or Cancel.</summary>
+  public static void AnswerDialog(bool ok, params (int id, object value)[] inputs) => OnNextDialog(form => {
+    foreach ((int id, object value) in inputs) {
+      Control input = form.Controls[id.ToString()];
+      if (input is NumericUpDown number) number.Value = (int) value;
+      else input.Text = (string) value;
+    }
+    ((Button) (ok ? form.AcceptButton : form.CancelButton)).PerformClick();
+  });
 
   public void Dispose() => Frame.Dispose();
 }

@@ -16,19 +16,10 @@ public unsafe class TableTests {
   static int FirstLine(Host host) => host.Control.Text.Split('\n')[0].Length;
 
   // Sets the open dialog's width and presses its OK button once it is shown.
-  static void ConfirmWidth(int width) {
-    Timer timer = new Timer { Interval = 50 };
-    timer.Tick += (s, e) => {
-      foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) {
-        if (form.AcceptButton == null) continue;
-        timer.Dispose();
-        form.Controls.OfType<NumericUpDown>().First().Value = width;
-        form.AcceptButton.PerformClick();
-        return;
-      }
-    };
-    timer.Start();
-  }
+  static void ConfirmWidth(int width) => Host.OnNextDialog(form => {
+    form.Controls.OfType<NumericUpDown>().First().Value = width;
+    form.AcceptButton.PerformClick();
+  });
 
   static InsertTableDlg* Dialog(Host host, int columns, int rows) {
     InsertTableDlg* dlg = M.InsertTableConstruct((InsertTableDlg*) M.@new(804), (CWnd*) host.Document);
