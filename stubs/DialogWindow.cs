@@ -48,7 +48,7 @@ public static unsafe class DialogWindow {
       form.CancelButton = cancel;
       if (form.ShowDialog() != DialogResult.OK) return 0;
       for (int i = 0; i < count; i++) {
-        if (controls[i].Integer != 0) IntegerEditSetValue(controls[i].Window, (int) ((NumericUpDown) inputs[i]).Value, 0);
+        if (inputs[i] is NumericUpDown number) IntegerEditSetValue(controls[i].Window, (int) number.Value, 0);
         else WndSetWindowText(controls[i].Window, inputs[i].Text);
       }
       return 1;
