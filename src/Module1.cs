@@ -1334,8 +1334,8 @@ unsafe internal partial class Module1 {
     }
   }
   internal static void StreamBufferAssign(CPrxDocumentHost.StreamBuffer* _this, byte[] array) {
-    // The old buffer is always freed first. A new one is allocated only when the array is not
-    // empty, and it is sized exactly to the array.
+    // The old buffer is always freed first. A new one is allocated and filled only when the array
+    // is not empty, and it is sized exactly to the array.
     uint length = ((uint) array.Length);
     void* p = ((void**) _this)[0];
     if (p != null) {
@@ -1345,12 +1345,15 @@ unsafe internal partial class Module1 {
     }
 
     if (length > ((uint) 0)) {
-      ((int*) _this)[1] = (int) length;
       ((int*) _this)[0] = (int) AllocateBuffer(length);
-    }
+      if (((int*) _this)[0] == 0) {
+        AfxThrowMemoryException();
+      }
 
-    System.IntPtr ptr15 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.Marshal.Copy(array, 0, ptr15, ((int*) _this)[1]);
+      ((int*) _this)[1] = (int) length;
+      System.IntPtr ptr15 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
+      System.Runtime.InteropServices.Marshal.Copy(array, 0, ptr15, ((int*) _this)[1]);
+    }
   }
   internal static char* StreamBufferToBstr(CPrxDocumentHost.StreamBuffer* _this) {
     uint size = ((uint) ((int*) _this)[1]);
@@ -1432,11 +1435,12 @@ unsafe internal partial class Module1 {
   }
   internal static int PreTranslateMessage(CUiPrxCtrlDocument* _this, tagMSG* pMsg) {
     // Message 256 is WM_KEYDOWN and the key code is in wParam. Ctrl+A (either letter case) with
-    // the control key (virtual key 17) held selects all text, and the message counts as handled.
+    // the control key (virtual key 17) held (the key state's high bit) selects all text, and the
+    // message counts as handled.
     if (((int*) pMsg)[1] == 256) {
       uint key = ((uint*) pMsg)[2];
       if ((key == 65u) || (key == 97u)) {
-        if (GetAsyncKeyState(17) != 0) {
+        if ((GetAsyncKeyState(17) & 0x8000) != 0) {
           GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[42]).SelectAll();
           return 1;
         }

@@ -158,6 +158,10 @@ public unsafe class FormattingTests {
         Key(257, 17);
       }
       Assert.Equal(0, Key(256, 65));
+      // Ctrl pressed and released before a plain A: the A is typing.
+      Key(256, 17);
+      Key(257, 17);
+      Assert.Equal(0, Key(256, 65));
     }
   }
 

@@ -19,11 +19,15 @@ public unsafe class HelperTests {
     var buf = (CPrxDocumentHost.StreamBuffer*) M.@new(8);
     M.StreamBufferAssign(buf, System.Text.Encoding.Unicode.GetBytes("Héllo"));
     Assert.Equal("Héllo", M.ToManagedString(M.StreamBufferToBstr(buf)));
-    // An odd last byte is dropped. An empty array frees the buffer and allocates none; the copy into
-    // that null buffer then throws (Marshal.Copy checks its destination even for 0 bytes).
+    // An odd last byte is dropped. An empty array frees the buffer and allocates none. A buffer that
+    // can't be allocated (the stand-in heap refuses blocks over 512 MB) is out of memory, and the
+    // buffer stays empty.
     M.StreamBufferAssign(buf, new byte[] { 97, 0, 98, 0, 99 });
     Assert.Equal("ab", M.ToManagedString(M.StreamBufferToBstr(buf)));
-    Assert.Throws<ArgumentNullException>(() => M.StreamBufferAssign(buf, new byte[0]));
+    M.StreamBufferAssign(buf, new byte[0]);
+    Assert.Equal((0L, ""), (*(long*) buf, M.ToManagedString(M.StreamBufferToBstr(buf))));
+    M.StreamBufferAssign(buf, new byte[] { 97, 0 });
+    Assert.Throws<OutOfMemoryException>(() => M.StreamBufferAssign(buf, new byte[(256 << 20) + 1]));
     Assert.Equal(0L, *(long*) buf);
   }
 

@@ -138,19 +138,24 @@ void EditDestruct(void *w) { WndDestruct(w); }
 
 int WndGetDlgCtrlID(void *w) { return w ? geti(w, W_ID) : 0; }
 
-/* Key state kept from the messages the host routes through PreTranslateMessage. */
+/* Key state kept from the messages the host routes through PreTranslateMessage:
+   bit 0 the key is down, bit 1 it went down since the last GetAsyncKeyState. */
 static unsigned char keys[256];
 
 int WndPreTranslateMessage(void *w, const int *msg)
 {
-	if (msg && (msg[1] == 256 || msg[1] == 257))
-		__atomic_store_n(&keys[msg[2] & 0xFF], msg[1] == 256, __ATOMIC_RELAXED);
+	if (msg && msg[1] == 256)
+		__atomic_fetch_or(&keys[msg[2] & 0xFF], 3, __ATOMIC_RELAXED);
+	else if (msg && msg[1] == 257)
+		__atomic_fetch_and(&keys[msg[2] & 0xFF], 2, __ATOMIC_RELAXED);
 	return 0;
 }
 
+/* The high bit while the key is down, the low bit once for each press since the last call. */
 short GetAsyncKeyState(int key)
 {
-	return __atomic_load_n(&keys[key & 0xFF], __ATOMIC_RELAXED) ? (short)0x8000 : 0;
+	unsigned char k = __atomic_fetch_and(&keys[key & 0xFF], 1, __ATOMIC_RELAXED);
+	return (short)((k & 1 ? 0x8000 : 0) | (k >> 1));
 }
 
 /* Integer edit: a window with value, minimum and maximum. */
