@@ -151,7 +151,7 @@ int WndPreTranslateMessage(void *w, const int *msg)
 	return 0;
 }
 
-/* The high bit while the key is down, the low bit once for each press since the last call. */
+/* The high bit while the key is down, the low bit when it went down since the last call. */
 short GetAsyncKeyState(int key)
 {
 	unsigned char k = __atomic_fetch_and(&keys[key & 0xFF], 1, __ATOMIC_RELAXED);
