@@ -30,7 +30,7 @@ unsafe internal partial class Module1 {
   /// The document's constructor: the base form, the sheet part at byte 124 with the vtable through
   /// which the viewer calls it, and a new implementation object in pointer slots 11 and 42.
   /// </summary>
-  internal static CUiPrxCtrlDocument* afh(CUiPrxCtrlDocument* _this) {
+  internal static CUiPrxCtrlDocument* DocumentConstruct(CUiPrxCtrlDocument* _this) {
     // The form has no dialog template of its own: its controls are created by
     // CreateDocumentWindow.
     CtrlFormConstruct(((CUiCtrlForm*) _this), 0u);
@@ -74,7 +74,7 @@ unsafe internal partial class Module1 {
   /// id, last id, signature, handler}, and a zero entry ends the list. The base form's map lies
   /// outside this module, so the getter is null.
   /// </summary>
-  internal static AFX_MSGMAP* afg() {
+  internal static AFX_MSGMAP* GetThisMessageMap() {
     if (messageMap == null) {
       void** map = (void**) @new(((uint) 8));
       uint* entries = (uint*) @new(((uint) 72));

@@ -9,7 +9,7 @@ unsafe internal partial class Module1 {
   /// Fills the host's style combo with the text control's formatting style names, replacing what
   /// it listed.
   /// </summary>
-  internal static void adi(CUiPrxCtrlDocumentImpl* _this, CUiToolbarComboBoxButton* combo) {
+  internal static void FillStyleCombo(CUiPrxCtrlDocumentImpl* _this, CUiToolbarComboBoxButton* combo) {
     ComboBoxClear(combo);
     foreach (string name in GetTextControl(_this).FormattingStyles) {
       fixed (char* text = name) {
@@ -22,7 +22,7 @@ unsafe internal partial class Module1 {
   /// <summary>
   /// Sets the selection's font name from the CString's text.
   /// </summary>
-  internal static void adm(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) {
+  internal static void SetSelectionFontName(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) {
     GetTextControl(_this).Selection.FontName = new string(StringGetText(fontName));
   }
 }

@@ -6,7 +6,7 @@ unsafe internal partial class Module1 {
   /// lists paper sizes. The document itself is not consulted.
   /// </summary>
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static bool adp(CUiPrxCtrlDocumentImpl* _this) {
+  internal static bool CanShowPageSetup(CUiPrxCtrlDocumentImpl* _this) {
     try{
       // The installed printers are asked first: that reads the printing system's list afresh.
       if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0) {

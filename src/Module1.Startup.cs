@@ -1,14 +1,14 @@
 unsafe internal partial class Module1 {
-  internal static WpfUtils.Impl.WpfLibImpl* wk;
-  internal static bool aac;
-  internal static bool aae;
-  internal static bool aai;
-  internal static int aaf;
+  internal static WpfUtils.Impl.WpfLibImpl* wpfLib;
+  internal static bool perProcessInitialized;
+  internal static bool nativeInitializationStarted;
+  internal static bool nativeStartupRan;
+  internal static int appDomainCount;
   // The per-process exit list's ends, stored encoded. They are void*: Mono 6.8 aborts on any field
   // or local whose type points to a function pointer.
-  internal static void* aan;
-  internal static void* aao;
-  internal static uint aam;
+  internal static void* __onexitbegin_m;
+  internal static void* __onexitend_m;
+  internal static uint __exit_list_size;
   internal static uint __native_dllmain_reason = uint.MaxValue;
   internal static uint __native_vcclrit_reason = uint.MaxValue;
   internal static __enative_startup_state __native_startup_state;
@@ -28,7 +28,7 @@ unsafe internal partial class Module1 {
       LanguageSupportDestruct(&languageSupport);
     }
   }
-  internal static void apn(b.LanguageSupport* _this) {
+  internal static void LanguageSupportInitializeSteps(b.LanguageSupport* _this) {
     // Vtable step: the module's per-AppDomain initializers, which give this domain's start-up
     // state its initial values.
     GcRootAssign(((ep*) _this), "The C++ module failed to load during vtable initialization.\n");
@@ -53,7 +53,7 @@ unsafe internal partial class Module1 {
       // runs. It constructs the module's native static objects: RawDllMain and MFC's DllMain see
       // the attach now, and the detach from the exit list.
       GcRootAssign(((ep*) _this), "The C++ module failed to load during native initialization.\n");
-      aae = true;
+      nativeInitializationStarted = true;
       if (!CanInitializeNative() || (__native_startup_state == __enative_startup_state.__initializing)) {
         ThrowModuleLoadException(GcRootGet(((ep*) _this)));
       }
@@ -70,8 +70,9 @@ unsafe internal partial class Module1 {
         postDllMain = PostDllMainConstruct(block);
         _atexit_m((delegate*<void>) (&PostDllMainExit));
         __native_startup_state = __enative_startup_state.__initialized;
-        // aai records that this start-up ran the native part, so ProcessShutdown calls _cexit.
-        aai = true;
+        // nativeStartupRan records that this start-up ran the native part, so ProcessShutdown
+        // calls _cexit.
+        nativeStartupRan = true;
         initializedNative = b.Progress.State.Completed;
       }
 
@@ -79,7 +80,7 @@ unsafe internal partial class Module1 {
       GcRootAssign(((ep*) _this), "The C++ module failed to load during process initialization.\n");
       RegisterModuleCleanup();
       initializedPerProcess = b.Progress.State.Completed;
-      aac = true;
+      perProcessInitialized = true;
     }
 
     if (isDefaultDomain) {
@@ -92,7 +93,7 @@ unsafe internal partial class Module1 {
     initializedPerAppDomain = b.Progress.State.Completed;
     moduleInitialized = 1;
     // DomainUnload runs when this domain unloads and when the process exits; after the last
-    // unload it runs apq, which runs ProcessShutdown.
+    // unload it runs CleanupPerProcess, which runs ProcessShutdown.
     InitializeUninitializer(_this);
   }
   internal static void PostDllMainExit() {
@@ -101,34 +102,34 @@ unsafe internal partial class Module1 {
     delete(((void*) postDllMain));
     postDllMain = null;
   }
-  internal static void aoz() {
+  internal static void EnterDefaultDomain() {
     // The default-domain step calls DoNothing in the default domain, so that the module
-    // initializer has run there. apn calls it only from the default domain, where the call is
-    // direct.
+    // initializer has run there. LanguageSupportInitializeSteps calls it only from the default
+    // domain, where the call is direct.
     DoNothing(null);
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static bool aow() {
+  internal static bool HasPerProcessInitializers() {
     // The module has managed per-process initializers: RegisterModuleCleanup.
     return true;
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static bool aox() {
+  internal static bool HasNativeInitializers() {
     // The module has native initializers: its PostRawDllMain and PostDllMain objects.
     return true;
   }
-  internal static void apq() {
-    // After the last unload the per-process part is taken down in this domain, which holds it
-    // (see apn). ProcessShutdown does nothing for a part that never started.
+  internal static void CleanupPerProcess() {
+    // After the last unload the per-process part is taken down in this domain, which holds it (see
+    // LanguageSupportInitializeSteps). ProcessShutdown does nothing for a part that never started.
     ProcessShutdown(null);
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static void aqc(object lockObject) {
+  internal static void SetLockHandle(object lockObject) {
     System.IntPtr ptr = (System.IntPtr) System.Runtime.InteropServices.GCHandle.Alloc(lockObject);
     lockHandle = ptr.ToPointer();
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static object aqd() {
+  internal static object GetLockObject() {
     // No handle gives null, which IsLockInitialized reads as no lock.
     System.ValueType handle = GetLockHandle();
     if (handle != null) {
@@ -138,7 +139,7 @@ unsafe internal partial class Module1 {
     return null;
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static void aqe() {
+  internal static void FreeLockHandle() {
     System.ValueType handle = GetLockHandle();
     if (handle != null) {
       ((System.Runtime.InteropServices.GCHandle) handle).Free();
@@ -146,12 +147,12 @@ unsafe internal partial class Module1 {
     }
 
   }
-  internal static void abg() {
+  internal static void ModuleCleanup() {
     // The module's clean-up releases its cached WPF library object (GetWpfLib). The lock
     // references are released by the exit lists themselves.
-    if (wk != null) {
-      delete(((void*) wk));
-      wk = null;
+    if (wpfLib != null) {
+      delete(((void*) wpfLib));
+      wpfLib = null;
     }
 
   }
@@ -161,22 +162,23 @@ unsafe internal partial class Module1 {
     bool locked = LockEnter();
     try{
       // Nothing is queued, and -1 returned, when the per-process list is not set up.
-      if (aan != null) {
-        void** begin = (void**) _decode_pointer(aan);
-        void** end = (void**) _decode_pointer(aao);
-        // aam counts 4-byte slots, so the first 128 bytes hold 32 entries on 32-bit and 16 on
-        // 64-bit. A full list is doubled.
-        if (((byte*) end - (byte*) begin) + sizeof(void*) > aam * 4) {
-          System.IntPtr moved = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr(begin), new System.IntPtr((long) aam * 8));
+      if (__onexitbegin_m != null) {
+        void** begin = (void**) _decode_pointer(__onexitbegin_m);
+        void** end = (void**) _decode_pointer(__onexitend_m);
+        // __exit_list_size counts 4-byte slots, so the first 128 bytes hold 32 entries on 32-bit
+        // and 16 on 64-bit. A full list is doubled.
+        if (((byte*) end - (byte*) begin) + sizeof(void*) > __exit_list_size * 4) {
+          System.IntPtr moved = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr(begin),
+              new System.IntPtr((long) __exit_list_size * 8));
           end = (void**) moved.ToPointer() + (end - begin);
           begin = (void**) moved.ToPointer();
-          aam = aam * 2;
-          aan = _encode_pointer(begin);
+          __exit_list_size = __exit_list_size * 2;
+          __onexitbegin_m = _encode_pointer(begin);
         }
 
         // Entries and both ends are stored encoded.
         *end = _encode_pointer((void*) function);
-        aao = _encode_pointer(end + 1);
+        __onexitend_m = _encode_pointer(end + 1);
         retVal = 0;
       }
     }finally{
@@ -193,18 +195,18 @@ unsafe internal partial class Module1 {
   /// </summary>
   internal static void _exit_callback() {
     // A null begin is a list never set up or already freed.
-    while (aan != null) {
-      void** begin = (void**) _decode_pointer(aan);
-      void** end = (void**) _decode_pointer(aao);
+    while (__onexitbegin_m != null) {
+      void** begin = (void**) _decode_pointer(__onexitbegin_m);
+      void** end = (void**) _decode_pointer(__onexitend_m);
       if (end == begin) {
         System.Runtime.InteropServices.Marshal.FreeHGlobal(new System.IntPtr(begin));
-        aan = null;
-        aao = null;
-        aam = 0;
+        __onexitbegin_m = null;
+        __onexitend_m = null;
+        __exit_list_size = 0;
         LockRelease();
       }else {
         end = end - 1;
-        aao = _encode_pointer(end);
+        __onexitend_m = _encode_pointer(end);
         ((delegate*<void>) _decode_pointer(*end))();
       }
 
@@ -212,8 +214,9 @@ unsafe internal partial class Module1 {
 
   }
   internal static void _app_exit_callback() {
-    // The AppDomain's exit list is neither set up (apn) nor run here: the module queues nothing on
-    // it, and Mono 6.8 aborts on any method that uses its fields, which point to function pointers.
+    // The AppDomain's exit list is neither set up (LanguageSupportInitializeSteps) nor run here:
+    // the module queues nothing on it, and Mono 6.8 aborts on any method that uses its fields,
+    // which point to function pointers.
   }
   internal static void ___CxxCallUnwindDelDtor(delegate*<void*, void> deleter, void* pointer) {
     deleter(pointer);

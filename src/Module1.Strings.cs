@@ -8,7 +8,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "StringMgrFree")]
   [System.Security.SuppressUnmanagedCodeSecurity()]
   public extern static void StringMgrFree(ATL.IAtlStringMgr* manager, ATL.CStringData* data);
-  internal static ATL.CStringData* ann(int data) {
+  internal static ATL.CStringData* StringDataClone(int data) {
     // The header holds the manager, length, capacity and references as ints. A negative count
     // means the buffer is locked: the copy then gets its own block, otherwise it shares this one.
     int* p = (int*) data;
@@ -26,7 +26,7 @@ unsafe internal partial class Module1 {
     CopyChars((char*) (copy + 4), p[1] + 1, (char*) (p + 4), p[1] + 1);
     return (ATL.CStringData*) copy;
   }
-  internal static void aol(ATL.aq* _this, int nLength) {
+  internal static void StringFork(ATL.aq* _this, int nLength) {
     // The string gets a block of its own for nLength characters. The text is copied up to that
     // length with its terminator, the length stays the old one, and the old block loses a
     // reference.
@@ -46,7 +46,7 @@ unsafe internal partial class Module1 {
 
     ((int*) _this)[0] = (int) (((uint) data) + 16);
   }
-  internal static void aom(ATL.aq* _this, int nLength) {
+  internal static void StringReallocate(ATL.aq* _this, int nLength) {
     // The manager grows the block to nLength characters and keeps the text; the block may move.
     int* old = (int*) (((int*) _this)[0] - 16);
     ATL.CStringData* data = StringMgrReallocate((ATL.IAtlStringMgr*) (uint) old[0], (ATL.CStringData*) old, nLength, 2);
@@ -56,7 +56,7 @@ unsafe internal partial class Module1 {
 
     ((int*) _this)[0] = (int) (((uint) data) + 16);
   }
-  internal static WpfUtils.Impl.WpfLibImpl* amw(WpfUtils.Impl.WpfLibImpl* _this) {
+  internal static WpfUtils.Impl.WpfLibImpl* WpfLibConstruct(WpfUtils.Impl.WpfLibImpl* _this) {
     // Byte 0 records whether the WPF library could be loaded. Where PresentationFramework is not
     // installed, as on Mono, the flag stays false.
     bool loaded;

@@ -17,7 +17,7 @@ unsafe internal partial class Module1 {
   /// Table command 25564: asks for the table's size in the insert table dialog and, when it is
   /// confirmed, adds a table of that many rows and columns at the input position.
   /// </summary>
-  internal static void ahq(CUiPrxCtrlDocument* _this) {
+  internal static void InsertTable(CUiPrxCtrlDocument* _this) {
     // 596 for the second edit plus the edit's own 208 bytes.
     InsertTableDlg* dlg = (InsertTableDlg*) @new(((uint) 804));
     InsertTableConstruct(dlg, ((CWnd*) _this));

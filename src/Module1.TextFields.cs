@@ -47,7 +47,7 @@ unsafe internal partial class Module1 {
   /// Refills the viewer's text fields bar with each field's name and ID, in the control's order,
   /// so that an index of the bar is the index that ScrollToTextField takes.
   /// </summary>
-  internal static void adj(CUiPrxCtrlDocumentImpl* _this, CUiCtrlPrxTextFieldsBar* bar) {
+  internal static void FillTextFieldsBar(CUiPrxCtrlDocumentImpl* _this, CUiCtrlPrxTextFieldsBar* bar) {
     TextFieldsBarClear(bar);
     TXTextControl.TextFieldCollectionBase.TextFieldEnumerator enumerator = GetTextControl(_this).TextFields.GetEnumerator();
     while (enumerator.MoveNext()) {

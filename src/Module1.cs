@@ -928,8 +928,8 @@ unsafe internal partial class Module1 {
         (((int*) rguid1)[3] == 0x46000000)) ? 1 : 0;
   }
   internal static void RegisterModuleCleanup() {
-    // This module's cleanup, abg, is queued through the managed exit list.
-    _atexit_m((delegate*<void>) (&abg));
+    // This module's cleanup, ModuleCleanup, is queued through the managed exit list.
+    _atexit_m((delegate*<void>) (&ModuleCleanup));
   }
   internal static void StringDispIdDestruct(ATL.CComTypeInfoHolder.stringdispid* _this) {
     SysFreeString(((char**) _this)[0]);
@@ -1245,9 +1245,9 @@ unsafe internal partial class Module1 {
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool ShowPageSetup(CUiPrxCtrlDocumentImpl* _this) {
-    // The dialog is shown only when adp returns true for this document. Otherwise the method
+    // The dialog is shown only when CanShowPageSetup is true for this document. Otherwise it
     // returns false without changing anything.
-    if (adp(_this)) {
+    if (CanShowPageSetup(_this)) {
       try{
         PrxTextControl doc = GetTextControl(_this);
         // Orientation is not stored separately. A page that is wider than it is tall counts as
@@ -1367,13 +1367,13 @@ unsafe internal partial class Module1 {
   }
   internal static CObject* CreateObject() {
     bool constructed = false;
-    // The document takes 176 raw bytes and is built in place by afh. When afh throws, the unwind
-    // helper frees the memory through DeletePointer.
+    // The document takes 176 raw bytes and is built in place by DocumentConstruct. When
+    // DocumentConstruct throws, the unwind helper frees the memory through DeletePointer.
     CUiPrxCtrlDocument* document = (CUiPrxCtrlDocument*) @new(((uint) 176));
     CUiPrxCtrlDocument* result;
     try{
       if (document != null) {
-        result = afh(document);
+        result = DocumentConstruct(document);
       }else {
         result = null;
       }
@@ -1389,7 +1389,7 @@ unsafe internal partial class Module1 {
     return GetCtrlFormClass();
   }
   internal static AFX_MSGMAP* GetMessageMap(CUiPrxCtrlDocument* _this) {
-    return afg();
+    return GetThisMessageMap();
   }
   internal static void OnSetFocus(CUiPrxCtrlDocument* _this, CWnd* pOldWnd) {
     PrxTextControl textControl = GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[42]);
@@ -1460,7 +1460,7 @@ unsafe internal partial class Module1 {
     ToggleListType(((CUiPrxCtrlDocumentImpl**) _this)[11], TXTextControl.ListType.Bulleted);
   }
   internal static void FillComboBox(CUiPrxCtrlDocument* _this, CUiToolbarComboBoxButton* combo) {
-    adi(((CUiPrxCtrlDocumentImpl**) _this)[11], combo);
+    FillStyleCombo(((CUiPrxCtrlDocumentImpl**) _this)[11], combo);
   }
   internal static void UpdateReporter(CUiPrxCtrlDocument* _this, CUiPrxBaseReporter* reporter) {
     ReporterUpdate(reporter);
@@ -1529,10 +1529,10 @@ unsafe internal partial class Module1 {
     // added or removed. This happens only when the viewer has a reporter.
     GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[42]).FormattingStylesDialog();
     CUiPrxBaseReporter* reporter;
-    CUiPrxCtrlDocument* sheet = ((CUiPrxCtrlDocument*) (((uint) _this) + ((uint) 124)));
-    reporter = ReportViewerGetReporter(SheetGetViewer(((CUiPrxSheet*) sheet)));
+    CUiPrxSheet* sheet = (CUiPrxSheet*) (((uint) _this) + ((uint) 124));
+    reporter = ReportViewerGetReporter(SheetGetViewer(sheet));
     if (reporter != null) {
-      SheetFillStyleCombo(((CUiPrxSheet*) sheet), ReporterGetStyleCombo(reporter));
+      SheetFillStyleCombo(sheet, ReporterGetStyleCombo(reporter));
     }
 
   }
@@ -1547,7 +1547,7 @@ unsafe internal partial class Module1 {
         GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[42]).Tables.GetItem().Rows.Remove();
         break;
       case 1:
-        ahq(_this);
+        InsertTable(_this);
         break;
       case 2:
         GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[42]).Tables.Remove();
@@ -1651,7 +1651,7 @@ unsafe internal partial class Module1 {
     GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]).Replace();
   }
   internal static void SetFontName(CUiPrxCtrlDocument* _this, ATL.ag* fontName) {
-    adm(((CUiPrxCtrlDocumentImpl**) _this)[11], fontName);
+    SetSelectionFontName(((CUiPrxCtrlDocumentImpl**) _this)[11], fontName);
   }
   internal static void SetTextBackColor(CUiPrxCtrlDocument* _this, uint color) {
     PrxTextControl textControl = GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]);
@@ -1674,16 +1674,16 @@ unsafe internal partial class Module1 {
     return true;
   }
   internal static void ToggleControlChars(CUiPrxCtrlDocument* _this) {
-    CUiPrxCtrlDocumentImpl* ti2 = ((CUiPrxCtrlDocumentImpl**) _this)[11];
+    CUiPrxCtrlDocumentImpl* doc = ((CUiPrxCtrlDocumentImpl**) _this)[11];
     // The display of control characters is switched to the opposite of its current state.
-    bool controlChars = GetTextControl(ti2).ControlChars == false;
-    GetTextControl(ti2).ControlChars = controlChars;
+    bool controlChars = GetTextControl(doc).ControlChars == false;
+    GetTextControl(doc).ControlChars = controlChars;
   }
   internal static void UpdateTextFieldsBar(CUiPrxCtrlDocument* _this) {
-    CUiPrxCtrlDocument* ti = ((CUiPrxCtrlDocument*) (((uint) _this) + ((uint) 124)));
+    CUiPrxSheet* sheet = (CUiPrxSheet*) (((uint) _this) + ((uint) 124));
     // The text fields bar is updated only when the viewer has a reporter.
-    if (ReportViewerGetReporter(SheetGetViewer(((CUiPrxSheet*) ti))) != null) {
-      adj(((CUiPrxCtrlDocumentImpl**) _this)[42], ReporterGetTextFieldsBar(ReportViewerGetReporter(SheetGetViewer(((CUiPrxSheet*) ti)))));
+    if (ReportViewerGetReporter(SheetGetViewer(sheet)) != null) {
+      FillTextFieldsBar(((CUiPrxCtrlDocumentImpl**) _this)[42], ReporterGetTextFieldsBar(ReportViewerGetReporter(SheetGetViewer(sheet))));
     }
 
   }
@@ -1691,9 +1691,9 @@ unsafe internal partial class Module1 {
     // This entry point is called with the address of the embedded sheet, so 124 is subtracted to
     // get back to the owning document.
     CUiPrxCtrlDocument* document = (CUiPrxCtrlDocument*) (((uint) _this) - ((uint) 124));
-    CUiPrxCtrlDocument* r = (CUiPrxCtrlDocument*) (((uint) document) + ((uint) 124));
-    if (ReportViewerGetReporter(SheetGetViewer(((CUiPrxSheet*) r))) != null) {
-      adj(((CUiPrxCtrlDocumentImpl**) document)[42], ReporterGetTextFieldsBar(ReportViewerGetReporter(SheetGetViewer(((CUiPrxSheet*) r)))));
+    CUiPrxSheet* sheet = (CUiPrxSheet*) (((uint) document) + ((uint) 124));
+    if (ReportViewerGetReporter(SheetGetViewer(sheet)) != null) {
+      FillTextFieldsBar(((CUiPrxCtrlDocumentImpl**) document)[42], ReporterGetTextFieldsBar(ReportViewerGetReporter(SheetGetViewer(sheet))));
     }
 
   }
@@ -1802,30 +1802,31 @@ unsafe internal partial class Module1 {
     return ((((uint*) _this)[1] == ((uint) Subscriber)) && (((uint*) _this)[2] == ((uint) Method))) ? 1 : 0;
   }
   internal static WpfUtils.Impl.WpfLibImpl* GetWpfLib() {
-    // The library object is created once and cached in wk. There is no lock, so two threads
+    // The library object is created once and cached in wpfLib. There is no lock, so two threads
     // arriving at the same time could each create one.
-    if (wk == null) {
+    if (wpfLib == null) {
       bool constructed = false;
       // The object needs only 1 byte. Its first byte is the loaded flag that IsWpfLibLoaded reads.
       WpfUtils.Impl.WpfLibImpl* lib = (WpfUtils.Impl.WpfLibImpl*) @new(((uint) 1));
       WpfUtils.Impl.WpfLibImpl* result;
       try{
         if (lib != null) {
-          result = amw(lib);
+          result = WpfLibConstruct(lib);
         }else {
           result = null;
         }
         constructed = true;
       }finally{
-        // When the constructor amw throws, the raw allocation is freed and wk stays null.
+        // When the constructor WpfLibConstruct throws, the raw allocation is freed and wpfLib
+        // stays null.
         if (constructed == false) {
           delete(((void*) lib));
         }
       }
-      wk = result;
+      wpfLib = result;
     }
 
-    return wk;
+    return wpfLib;
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool IsWpfLibLoaded(WpfUtils.Impl.WpfLibImpl* _this) {
@@ -1837,9 +1838,9 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.SpecialName]
   internal static ATL.ag* StringConstruct(ATL.ag* _this, ATL.ag* strSrc) {
     // The copy constructor does not copy characters. It takes the source's 16-byte header and
-    // stores the data pointer that ann returns, moved back past the header. Both strings may then
-    // refer to the same buffer.
-    ATL.CStringData* data = ann(((int*) strSrc)[0] - 16);
+    // stores the data pointer that StringDataClone returns, moved back past the header. Both
+    // strings may then refer to the same buffer.
+    ATL.CStringData* data = StringDataClone(((int*) strSrc)[0] - 16);
     ((int*) _this)[0] = (int) (((uint) data) + 16);
     return _this;
   }
@@ -1965,10 +1966,10 @@ unsafe internal partial class Module1 {
     }
 
     // The word at index 3 of the header is used as a reference count. When it is above 1, the
-    // buffer is shared, and aol is called instead of growing in place, so the other holders never
-    // see this write.
+    // buffer is shared, and StringFork is called instead of growing in place, so the other holders
+    // never see this write.
     if (((int*) p)[3] > 1) {
-      aol(_this, nLength);
+      StringFork(_this, nLength);
       return ;
     }
 
@@ -1990,7 +1991,7 @@ unsafe internal partial class Module1 {
         num3 = nLength;
       }
 
-      aom(_this, num3);
+      StringReallocate(_this, num3);
     }
 
   }
@@ -2057,9 +2058,11 @@ unsafe internal partial class Module1 {
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool NeedsInitialization() {
-    // Initialization is needed when aow holds and aac is not yet set, or when aox holds, aae is
-    // not set and native start-up has not begun.
-    return (aow() && !aac) || (aox() && !aae && __native_startup_state == __enative_startup_state.__uninitialized);
+    // Initialization is needed when HasPerProcessInitializers holds and perProcessInitialized is
+    // not yet set, or when HasNativeInitializers holds, nativeInitializationStarted is not set and
+    // native start-up has not begun.
+    return (HasPerProcessInitializers() && !perProcessInitialized) ||
+        (HasNativeInitializers() && !nativeInitializationStarted && __native_startup_state == __enative_startup_state.__uninitialized);
   }
   internal static void ResetModuleInitialized() {
     moduleInitialized = 0;
@@ -2085,7 +2088,7 @@ unsafe internal partial class Module1 {
   internal static void InitializeDefaultAppDomain(b.LanguageSupport* _this) {
     // The stored message names this stage in case the step after it throws.
     GcRootAssign(((ep*) _this), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-    aoz();
+    EnterDefaultDomain();
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void InitializeUninitializer(b.LanguageSupport* _this) {
@@ -2097,21 +2100,22 @@ unsafe internal partial class Module1 {
     _app_exit_callback();
   }
   /// <summary>
-  /// Process shutdown runs the exit callbacks first. It then resets the flags aac and aae so that
-  /// NeedsInitialization would report true again.
+  /// Process shutdown runs the exit callbacks first. It then resets the flags
+  /// perProcessInitialized and nativeInitializationStarted so that NeedsInitialization would
+  /// report true again.
   /// </summary>
   internal static int ProcessShutdown(void* cookie) {
     _exit_callback();
-    aac = false;
-    // _cexit runs, and the native start-up state returns to uninitialized, only when aai is set.
-    // The flag is cleared so that this block runs at most once.
-    if (aai) {
+    perProcessInitialized = false;
+    // _cexit runs, and the native start-up state returns to uninitialized, only when
+    // nativeStartupRan is set. The flag is cleared so that this block runs at most once.
+    if (nativeStartupRan) {
       _cexit();
       __native_startup_state = __enative_startup_state.__uninitialized;
-      aai = false;
+      nativeStartupRan = false;
     }
 
-    aae = false;
+    nativeInitializationStarted = false;
     return 0;
   }
   [System.Runtime.ConstrainedExecution.PrePrepareMethod]
@@ -2121,12 +2125,13 @@ unsafe internal partial class Module1 {
     // The unload work runs at most once. The exchange lets only the first caller through, and only
     // when the module has finished initializing.
     if ((moduleInitialized != 0) && (System.Threading.Interlocked.Exchange(ref unloadStarted, 1) == 0)) {
-      // The shared count aaf is decremented on every unload. Only the caller that brings it to
-      // zero runs apq, after the application-domain exit callbacks have run.
-      bool lastReference = System.Threading.Interlocked.Decrement(ref aaf) == 0;
+      // The shared count appDomainCount is decremented on every unload. Only the caller that
+      // brings it to zero runs CleanupPerProcess, after the application-domain exit callbacks have
+      // run.
+      bool lastReference = System.Threading.Interlocked.Decrement(ref appDomainCount) == 0;
       _app_exit_callback();
       if (lastReference) {
-        apq();
+        CleanupPerProcess();
       }
 
     }
@@ -2137,10 +2142,10 @@ unsafe internal partial class Module1 {
       System.Runtime.ConstrainedExecution.Cer.Success)]
   internal static void LanguageSupportCleanup(b.LanguageSupport* _this, System.Exception innerException) {
     try{
-      bool lastReference = System.Threading.Interlocked.Decrement(ref aaf) == 0;
+      bool lastReference = System.Threading.Interlocked.Decrement(ref appDomainCount) == 0;
       RunAppExitCallbacks();
       if (lastReference) {
-        apq();
+        CleanupPerProcess();
       }
 
     }catch (System.Exception ex) {
@@ -2168,11 +2173,11 @@ unsafe internal partial class Module1 {
         // The increment is inside a finally block of a constrained region, so it cannot be cut
         // short by a thread abort. The flag records it so that the error path below knows whether
         // the count has to be undone.
-        System.Threading.Interlocked.Increment(ref aaf);
+        System.Threading.Interlocked.Increment(ref appDomainCount);
         incremented = true;
       }
 
-      apn(_this);
+      LanguageSupportInitializeSteps(_this);
     }catch (System.Exception ex) {
       // When initialization fails after the count has been raised, the cleanup decrements it again
       // and runs the exit callbacks before the load exception is thrown.
@@ -2241,7 +2246,7 @@ unsafe internal partial class Module1 {
   [System.Diagnostics.DebuggerStepThrough]
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool IsLockInitialized() {
-    return aqd() != null;
+    return GetLockObject() != null;
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void AddLockRef() {
@@ -2250,7 +2255,7 @@ unsafe internal partial class Module1 {
     if (!IsLockInitialized()) {
       object lockObject = new object();
       lockHandle = null;
-      aqc(lockObject);
+      SetLockHandle(lockObject);
       lockRefCount = 0;
     }
 
@@ -2263,7 +2268,7 @@ unsafe internal partial class Module1 {
     // Enter and exit do nothing when the lock was never set up, and they return false. Callers use
     // that result to know whether the lock is held.
     if (IsLockInitialized()) {
-      System.Threading.Monitor.Enter(aqd());
+      System.Threading.Monitor.Enter(GetLockObject());
       entered = true;
     }
 
@@ -2274,7 +2279,7 @@ unsafe internal partial class Module1 {
   internal static bool LockExit() {
     bool exited = false;
     if (IsLockInitialized()) {
-      System.Threading.Monitor.Exit(aqd());
+      System.Threading.Monitor.Exit(GetLockObject());
       exited = true;
     }
 
@@ -2289,10 +2294,10 @@ unsafe internal partial class Module1 {
   [System.Diagnostics.DebuggerStepThrough]
   internal static void LockRelease() {
     // The count is changed without interlocking, so LockInitialize and LockRelease calls have to
-    // be paired. aqe runs when the count reaches zero.
+    // be paired. FreeLockHandle runs when the count reaches zero.
     lockRefCount = lockRefCount - 1;
     if (lockRefCount == 0) {
-      aqe();
+      FreeLockHandle();
     }
 
   }
@@ -2304,10 +2309,10 @@ unsafe internal partial class Module1 {
       // Each exit list starts as 128 bytes, room for 32 pointer-sized entries on a 32-bit process.
       // That is why the size is set to 0x20. The begin pointer is stored encoded.
       System.IntPtr ptr12 = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-      aan = (delegate*<void>*) _encode_pointer(ptr12.ToPointer());
+      __onexitbegin_m = (delegate*<void>*) _encode_pointer(ptr12.ToPointer());
       // Begin and end are the same, so the list starts empty.
-      aao = aan;
-      aam = 0x00000020;
+      __onexitend_m = __onexitbegin_m;
+      __exit_list_size = 0x00000020;
       retVal = 1;
     }
 

@@ -79,7 +79,7 @@ public unsafe class PageSetupTests {
       Assert.Equal(new Size(850, 1100), host.Control.PageSize);
       Assert.Equal("100,100,100,100", Sides(host.Control.PageMargins));
       Assert.Equal(0, ((byte*) host.Impl)[180]);
-      Assert.True(Module1.adp(host.Impl));   // found again
+      Assert.True(Module1.CanShowPageSetup(host.Impl));   // found again
     }
   }
 

@@ -11,15 +11,15 @@ public unsafe class StartupTests {
   // Made in a new AppDomain: uses the module there and reports its state, also once it unloads.
   public class Probe : MarshalByRefObject {
     public string Start(Sink sink) {
-      M.wk = (WpfUtils.Impl.WpfLibImpl*) M.@new(1);
+      M.wpfLib = (WpfUtils.Impl.WpfLibImpl*) M.@new(1);
       AppDomain.CurrentDomain.DomainUnload += (s, e) => sink.Report(State());
       return State();
     }
     public string State() {
-      return string.Join(" ", M.moduleInitialized, M.unloadStarted, M.aaf, M.initializedVtables,
+      return string.Join(" ", M.moduleInitialized, M.unloadStarted, M.appDomainCount, M.initializedVtables,
           M.initializedNative, M.initializedPerProcess, M.initializedPerAppDomain, M.isDefaultDomain,
-          M.aac, M.aae, M.aai, M.__native_startup_state, M.wk != null, M.aan != null,
-          M.lockHandle != null);
+          M.perProcessInitialized, M.nativeInitializationStarted, M.nativeStartupRan, M.__native_startup_state,
+          M.wpfLib != null, M.__onexitbegin_m != null, M.lockHandle != null);
     }
   }
   public class Sink : MarshalByRefObject {
@@ -44,7 +44,7 @@ public unsafe class StartupTests {
     Assert.Equal(started, probe.State());
     Assert.Equal(new[] { 1, 1, 0, 0, 0 }, Natives().Zip(before, (n, b) => n - b));
     AppDomain.Unload(domain);
-    // DomainUnload ran the exit list (abg freed wk), freed it and the lock, and ended the native part.
+    // DomainUnload ran the exit list (ModuleCleanup freed wpfLib), freed it and the lock, and ended the native part.
     Assert.Equal("1 1 0 Completed Completed Completed Completed False False False False __uninitialized False False False",
         sink.Seen);
     Assert.Equal(new[] { 1, 1, 1, 1, 1 }, Natives().Zip(before, (n, b) => n - b));
@@ -52,7 +52,7 @@ public unsafe class StartupTests {
 
   [Fact]
   public void NeedsInitializationAndCanInitializeNativeFollowTheFlags() {
-    bool aac = M.aac, aae = M.aae, isDefault = M.isDefaultDomain;
+    bool perProcess = M.perProcessInitialized, nativeStarted = M.nativeInitializationStarted, isDefault = M.isDefaultDomain;
     var state = M.__native_startup_state;
     uint dllmain = M.__native_dllmain_reason, vcclrit0 = M.__native_vcclrit_reason;
     int initialized = M.moduleInitialized, unloading = M.unloadStarted;
@@ -64,9 +64,10 @@ public unsafe class StartupTests {
       M.ResetInitializedVtables(); M.ResetInitializedNative();
       M.ResetInitializedPerProcess(); M.ResetInitializedPerAppDomain();
       Assert.False(M.NeedsInitialization());
-      M.aac = false;
+      M.perProcessInitialized = false;
       Assert.True(M.NeedsInitialization());
-      M.aac = true; M.aae = false; M.__native_startup_state = __enative_startup_state.__uninitialized;
+      M.perProcessInitialized = true; M.nativeInitializationStarted = false;
+      M.__native_startup_state = __enative_startup_state.__uninitialized;
       Assert.True(M.NeedsInitialization());
       M.__native_startup_state = __enative_startup_state.__initializing;
       Assert.False(M.NeedsInitialization());
@@ -78,7 +79,7 @@ public unsafe class StartupTests {
       }
     } finally {
       M.__native_dllmain_reason = dllmain; M.__native_vcclrit_reason = vcclrit0;
-      M.aac = aac; M.aae = aae; M.__native_startup_state = state;
+      M.perProcessInitialized = perProcess; M.nativeInitializationStarted = nativeStarted; M.__native_startup_state = state;
       M.moduleInitialized = initialized; M.unloadStarted = unloading; M.isDefaultDomain = isDefault;
       (M.initializedVtables, M.initializedNative, M.initializedPerProcess, M.initializedPerAppDomain) = progress;
     }
@@ -91,25 +92,25 @@ public unsafe class StartupTests {
 
   [Fact]
   public void TheExitListRunsLastFirstOnceAndGrowsWhenFull() {
-    void* begin = M.aan, end = M.aao;
-    uint size = M.aam;
+    void* begin = M.__onexitbegin_m, end = M.__onexitend_m;
+    uint size = M.__exit_list_size;
     int refs = M.lockRefCount;
     ran = "";
     try {
       Assert.Equal(1, M._initatexit_m());
       Assert.Equal(0, M._atexit_m(&First));
       for (int i = 0; i < 15; i++) M._atexit_m(&Middle);
-      Assert.Equal(0x20u, M.aam);
+      Assert.Equal(0x20u, M.__exit_list_size);
       M._atexit_m(&Last);
       // The 17th entry does not fit 128 bytes of 8-byte pointers.
-      Assert.Equal(IntPtr.Size == 8 ? 0x40u : 0x20u, M.aam);
+      Assert.Equal(IntPtr.Size == 8 ? 0x40u : 0x20u, M.__exit_list_size);
       M._exit_callback();
       M._exit_callback();
       Assert.Equal("last," + string.Concat(Enumerable.Repeat("middle,", 15)) + "first", ran);
-      Assert.True(M.aan == null);
+      Assert.True(M.__onexitbegin_m == null);
       Assert.Equal(refs, M.lockRefCount);
     } finally {
-      M.aan = begin; M.aao = end; M.aam = size;
+      M.__onexitbegin_m = begin; M.__onexitend_m = end; M.__exit_list_size = size;
     }
   }
 
@@ -121,14 +122,14 @@ public unsafe class StartupTests {
     try {
       Assert.False(M.LockEnter());
       Assert.True(M.LockInitialize());
-      object lockObject = M.aqd();
+      object lockObject = M.GetLockObject();
       Assert.True(M.LockInitialize());
-      Assert.Same(lockObject, M.aqd());
+      Assert.Same(lockObject, M.GetLockObject());
       M.LockRelease();
       Assert.True(M.LockEnter());
       Assert.True(M.LockExit());
       M.LockRelease();
-      Assert.Null(M.aqd());
+      Assert.Null(M.GetLockObject());
       Assert.False(M.LockEnter());
     } finally {
       M.lockHandle = handle; M.lockRefCount = refs;

@@ -99,7 +99,7 @@ public unsafe class TextFieldTests {
       Add(host, "f", "text");
       Application.DoEvents();
       Assert.Equal(updates, Host.HostCount("ReporterUpdate", -1));
-      // With the text control gone, a refresh that got past the reporter check would fail in adj.
+      // With the text control gone, a refresh that got past the reporter check would fail in FillTextFieldsBar.
       Module1.GetControl(((Microsoft.VisualC.MFC.CWinFormsControlSite**) host.Impl)[20]).Controls.Remove(host.Control);
       Module1.UpdateTextFieldsBar(host.Document);
       Module1.UpdateTextFieldsBarFromSheet((CUiPrxCtrlDocument*) host.Sheet);
