@@ -99,8 +99,8 @@ unsafe static class Program {
   }
 
   /// <summary>A CString holding the text: the 4-byte address of its characters.</summary>
-  static ATL.ag* CString(string text) {
-    ATL.ag* s = (ATL.ag*) Module1.@new(4);
+  static ATL.CStringT* CString(string text) {
+    ATL.CStringT* s = (ATL.CStringT*) Module1.@new(4);
     fixed (char* chars = text) Module1.StringConstruct(s, chars);
     return s;
   }
@@ -165,8 +165,8 @@ unsafe static class Program {
     Module1.TextFieldEditSetName(dialog, CString(field.Name));
     Module1.TextFieldEditSetValue(dialog, CString(field.Text));
     if (Module1.AxiomDialogDoModal((CUiAxiomDialog*) dialog) == 1) {
-      field.Name = new string(Module1.StringGetText((ATL.ag*) ((byte*) dialog + 548)));
-      field.Text = new string(Module1.StringGetText((ATL.ag*) ((byte*) dialog + 552)));
+      field.Name = new string(Module1.StringGetText((ATL.CStringT*) ((byte*) dialog + 548)));
+      field.Text = new string(Module1.StringGetText((ATL.CStringT*) ((byte*) dialog + 552)));
     }
     Module1.TextFieldEditDestruct(dialog);
     Module1.delete(dialog);

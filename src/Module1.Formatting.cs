@@ -22,7 +22,7 @@ unsafe internal partial class Module1 {
   /// <summary>
   /// Sets the selection's font name from the CString's text.
   /// </summary>
-  internal static void SetSelectionFontName(CUiPrxCtrlDocumentImpl* _this, ATL.ag* fontName) {
+  internal static void SetSelectionFontName(CUiPrxCtrlDocumentImpl* _this, ATL.CStringT* fontName) {
     GetTextControl(_this).Selection.FontName = new string(StringGetText(fontName));
   }
 }

@@ -20,7 +20,7 @@ unsafe internal partial class Module1 {
   /// used there.
   /// </summary>
   static Module1() {
-    b.LanguageSupport languageSupport;
+    CrtImplementationDetails.LanguageSupport languageSupport;
     LanguageSupportConstruct(&languageSupport);
     try{
       LanguageSupportInitialize(&languageSupport);
@@ -28,10 +28,10 @@ unsafe internal partial class Module1 {
       LanguageSupportDestruct(&languageSupport);
     }
   }
-  internal static void LanguageSupportInitializeSteps(b.LanguageSupport* _this) {
+  internal static void LanguageSupportInitializeSteps(CrtImplementationDetails.LanguageSupport* _this) {
     // Vtable step: the module's per-AppDomain initializers, which give this domain's start-up
     // state its initial values.
-    GcRootAssign(((ep*) _this), "The C++ module failed to load during vtable initialization.\n");
+    GcRootAssign(((GcRoot*) _this), "The C++ module failed to load during vtable initialization.\n");
     ResetModuleInitialized();
     ResetUnloadStarted();
     ResetIsDefaultDomain();
@@ -39,27 +39,27 @@ unsafe internal partial class Module1 {
     ResetInitializedNative();
     ResetInitializedPerProcess();
     ResetInitializedPerAppDomain();
-    initializedVtables = b.Progress.State.Completed;
+    initializedVtables = CrtImplementationDetails.Progress.State.Completed;
     isDefaultDomain = System.AppDomain.CurrentDomain.IsDefaultAppDomain();
     // Mono gives each AppDomain its own copy of the module's fields, so the per-process part runs
     // in every domain that loads the module, when NeedsInitialization says so.
     if (NeedsInitialization()) {
       // The per-process exit list is set up first: the native start-up queues its detach calls on
       // it.
-      GcRootAssign(((ep*) _this), "The C++ module failed to load during process initialization.\n");
-      initializedPerProcess = b.Progress.State.Started;
+      GcRootAssign(((GcRoot*) _this), "The C++ module failed to load during process initialization.\n");
+      initializedPerProcess = CrtImplementationDetails.Progress.State.Started;
       _initatexit_m();
       // Native start-up, refused inside a DllMain attach or detach and while another start-up
       // runs. It constructs the module's native static objects: RawDllMain and MFC's DllMain see
       // the attach now, and the detach from the exit list.
-      GcRootAssign(((ep*) _this), "The C++ module failed to load during native initialization.\n");
+      GcRootAssign(((GcRoot*) _this), "The C++ module failed to load during native initialization.\n");
       nativeInitializationStarted = true;
       if (!CanInitializeNative() || (__native_startup_state == __enative_startup_state.__initializing)) {
-        ThrowModuleLoadException(GcRootGet(((ep*) _this)));
+        ThrowModuleLoadException(GcRootGet(((GcRoot*) _this)));
       }
 
       if (__native_startup_state == __enative_startup_state.__uninitialized) {
-        initializedNative = b.Progress.State.Started;
+        initializedNative = CrtImplementationDetails.Progress.State.Started;
         __native_startup_state = __enative_startup_state.__initializing;
         PostRawDllMainAttach();
         PostDllMain* block = (PostDllMain*) @new(((uint) 8));
@@ -73,13 +73,13 @@ unsafe internal partial class Module1 {
         // nativeStartupRan records that this start-up ran the native part, so ProcessShutdown
         // calls _cexit.
         nativeStartupRan = true;
-        initializedNative = b.Progress.State.Completed;
+        initializedNative = CrtImplementationDetails.Progress.State.Completed;
       }
 
       // The module's managed per-process initializers.
-      GcRootAssign(((ep*) _this), "The C++ module failed to load during process initialization.\n");
+      GcRootAssign(((GcRoot*) _this), "The C++ module failed to load during process initialization.\n");
       RegisterModuleCleanup();
-      initializedPerProcess = b.Progress.State.Completed;
+      initializedPerProcess = CrtImplementationDetails.Progress.State.Completed;
       perProcessInitialized = true;
     }
 
@@ -89,8 +89,8 @@ unsafe internal partial class Module1 {
 
     // Per-AppDomain step. The module has no per-AppDomain initializers, and the AppDomain's exit
     // list is not set up (see _app_exit_callback).
-    GcRootAssign(((ep*) _this), "The C++ module failed to load during appdomain initialization.\n");
-    initializedPerAppDomain = b.Progress.State.Completed;
+    GcRootAssign(((GcRoot*) _this), "The C++ module failed to load during appdomain initialization.\n");
+    initializedPerAppDomain = CrtImplementationDetails.Progress.State.Completed;
     moduleInitialized = 1;
     // DomainUnload runs when this domain unloads and when the process exits; after the last
     // unload it runs CleanupPerProcess, which runs ProcessShutdown.

@@ -30,8 +30,8 @@ unsafe internal partial class Module1 {
     ((void***) _this)[0] = textFieldEditVtable;
     WndConstruct(((CWnd*) (((uint) _this) + ((uint) 380))));
     WndConstruct(((CWnd*) (((uint) _this) + ((uint) 464))));
-    StringConstruct(((ATL.ag*) (((uint) _this) + ((uint) 548))), (char*) null);
-    StringConstruct(((ATL.ag*) (((uint) _this) + ((uint) 552))), (char*) null);
+    StringConstruct(((ATL.CStringT*) (((uint) _this) + ((uint) 548))), (char*) null);
+    StringConstruct(((ATL.CStringT*) (((uint) _this) + ((uint) 552))), (char*) null);
     return _this;
   }
   /// <summary>
@@ -56,10 +56,10 @@ unsafe internal partial class Module1 {
       // characters.
       int name;
       fixed (char* text = field.Name) {
-        StringConstruct(((ATL.ag*) &name), text);
+        StringConstruct(((ATL.CStringT*) &name), text);
       }
 
-      TextFieldsBarAddField(bar, ((ATL.ag*) &name), field.ID);
+      TextFieldsBarAddField(bar, ((ATL.CStringT*) &name), field.ID);
     }
 
   }

@@ -3,17 +3,17 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.FixedAddressValueType]
   internal static int unloadStarted;
   [System.Runtime.CompilerServices.FixedAddressValueType]
-  internal static b.Progress.State initializedVtables;
+  internal static CrtImplementationDetails.Progress.State initializedVtables;
   [System.Runtime.CompilerServices.FixedAddressValueType]
   internal static bool isDefaultDomain;
   [System.Runtime.CompilerServices.FixedAddressValueType]
-  internal static b.Progress.State initializedNative;
+  internal static CrtImplementationDetails.Progress.State initializedNative;
   [System.Runtime.CompilerServices.FixedAddressValueType]
   internal static int moduleInitialized;
   [System.Runtime.CompilerServices.FixedAddressValueType]
-  internal static b.Progress.State initializedPerProcess;
+  internal static CrtImplementationDetails.Progress.State initializedPerProcess;
   [System.Runtime.CompilerServices.FixedAddressValueType]
-  internal static b.Progress.State initializedPerAppDomain;
+  internal static CrtImplementationDetails.Progress.State initializedPerAppDomain;
   [System.Runtime.CompilerServices.FixedAddressValueType]
   internal static uint __exit_list_size_app_domain;
   [System.Runtime.CompilerServices.FixedAddressValueType]
@@ -37,27 +37,27 @@ unsafe internal partial class Module1 {
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static ATL.ag* StringConstruct(ATL.ag* str, char* text);
+  public extern static ATL.CStringT* StringConstruct(ATL.CStringT* str, char* text);
   [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringAssign", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static ATL.ag* StringAssign(ATL.ag* str, ATL.ag* source);
+  public extern static ATL.CStringT* StringAssign(ATL.CStringT* str, ATL.CStringT* source);
   [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringAssignText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static ATL.ag* StringAssign(ATL.ag* str, char* text);
+  public extern static ATL.CStringT* StringAssign(ATL.CStringT* str, char* text);
   [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static int StringCompare(ATL.ag* str, char* text);
+  public extern static int StringCompare(ATL.CStringT* str, char* text);
   [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "StringGetText", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static char* StringGetText(ATL.ag* str);
+  public extern static char* StringGetText(ATL.CStringT* str);
   [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -137,7 +137,7 @@ unsafe internal partial class Module1 {
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void WndGetWindowText(CWnd* wnd, ATL.ag* text);
+  public extern static void WndGetWindowText(CWnd* wnd, ATL.CStringT* text);
   [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint = "??", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -504,7 +504,7 @@ unsafe internal partial class Module1 {
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static ATL.ag* PiGetResSubstring(ATL.ag* result, uint id, uint index);
+  public extern static ATL.CStringT* PiGetResSubstring(ATL.CStringT* result, uint id, uint index);
   [System.Runtime.InteropServices.DllImport("??", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "??", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -524,7 +524,7 @@ unsafe internal partial class Module1 {
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static ATL.ag* PiLoadString(ATL.ag* result, uint id);
+  public extern static ATL.CStringT* PiLoadString(ATL.CStringT* result, uint id);
   [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxThrowMemoryException", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -583,7 +583,7 @@ unsafe internal partial class Module1 {
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static int UiConfirmationBox(ATL.ag* message, CWnd* parent);
+  public extern static int UiConfirmationBox(ATL.CStringT* message, CWnd* parent);
   [System.Runtime.InteropServices.DllImport("stubs", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AfxGetStringManager", 
       SetLastError = true)]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -670,7 +670,7 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
   [System.Security.SuppressUnmanagedCodeSecurity()]
-  public extern static void TextFieldsBarAddField(CUiCtrlPrxTextFieldsBar* bar, ATL.ag* name, int id);
+  public extern static void TextFieldsBarAddField(CUiCtrlPrxTextFieldsBar* bar, ATL.CStringT* name, int id);
   [System.Runtime.InteropServices.DllImport("stubs", EntryPoint = "SheetConstruct")]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | 
       System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -1650,7 +1650,7 @@ unsafe internal partial class Module1 {
   internal static void ShowReplaceDialog(CUiPrxCtrlDocument* _this) {
     GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]).Replace();
   }
-  internal static void SetFontName(CUiPrxCtrlDocument* _this, ATL.ag* fontName) {
+  internal static void SetFontName(CUiPrxCtrlDocument* _this, ATL.CStringT* fontName) {
     SetSelectionFontName(((CUiPrxCtrlDocumentImpl**) _this)[11], fontName);
   }
   internal static void SetTextBackColor(CUiPrxCtrlDocument* _this, uint color) {
@@ -1723,20 +1723,20 @@ unsafe internal partial class Module1 {
     DDX_Control(pDX, 25856, (CWnd*) (((uint) _this) + ((uint) 464)));
   }
   internal static void TextFieldEditReadValues(CUiTextFieldEditDlg* _this) {
-    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 380))), ((ATL.ag*) (((uint) _this) + ((uint) 548))));
-    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 464))), ((ATL.ag*) (((uint) _this) + ((uint) 552))));
+    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 380))), ((ATL.CStringT*) (((uint) _this) + ((uint) 548))));
+    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 464))), ((ATL.CStringT*) (((uint) _this) + ((uint) 552))));
   }
   internal static void TextFieldEditOnOK(CUiTextFieldEditDlg* _this) {
     // The edit texts are read back into the same strings before the dialog is closed.
-    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 380))), ((ATL.ag*) (((uint) _this) + ((uint) 548))));
-    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 464))), ((ATL.ag*) (((uint) _this) + ((uint) 552))));
+    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 380))), ((ATL.CStringT*) (((uint) _this) + ((uint) 548))));
+    WndGetWindowText(((CWnd*) (((uint) _this) + ((uint) 464))), ((ATL.CStringT*) (((uint) _this) + ((uint) 552))));
     DialogOnOK(((CDialog*) _this));
   }
-  internal static void TextFieldEditSetName(CUiTextFieldEditDlg* _this, ATL.ag* name) {
-    StringAssign(((ATL.ag*) (((uint) _this) + ((uint) 548))), name);
+  internal static void TextFieldEditSetName(CUiTextFieldEditDlg* _this, ATL.CStringT* name) {
+    StringAssign(((ATL.CStringT*) (((uint) _this) + ((uint) 548))), name);
   }
-  internal static void TextFieldEditSetValue(CUiTextFieldEditDlg* _this, ATL.ag* value) {
-    StringAssign(((ATL.ag*) (((uint) _this) + ((uint) 552))), value);
+  internal static void TextFieldEditSetValue(CUiTextFieldEditDlg* _this, ATL.CStringT* value) {
+    StringAssign(((ATL.CStringT*) (((uint) _this) + ((uint) 552))), value);
   }
   internal static int InterfaceSupportsErrorInfo(az* _this, _GUID* riid) {
     return 0;
@@ -1769,7 +1769,7 @@ unsafe internal partial class Module1 {
     *pctinfo = 1u;
     return 0;
   }
-  internal static IPrxTextFields* TextFieldsGetInterface(bg* _this) {
+  internal static IPrxTextFields* TextFieldsGetInterface(IPrxTextFieldsPtr* _this) {
     IPrxTextFields* ret = ((IPrxTextFields**) _this)[0];
     if (ret == null) {
       // A null interface pointer raises E_POINTER and is never returned.
@@ -1787,7 +1787,7 @@ unsafe internal partial class Module1 {
   internal static uint AddRef(ATL.bm* _this) {
     return ((uint) InterlockedIncrement(&((int*) _this)[2]));
   }
-  internal static void CriticalSectionUnlock(ATL.bn* _this) {
+  internal static void CriticalSectionUnlock(ATL.CComCritSecLock* _this) {
     // The flag at byte 4 records whether the section is held. Unlock leaves only when the flag is
     // set and then clears it, so a second unlock does nothing.
     if (((byte*) _this)[4] != 0) {
@@ -1836,7 +1836,7 @@ unsafe internal partial class Module1 {
     Prognoz.P5.WPF.Utils.Text.FontCollection.INST.FontFamilies.Clear();
   }
   [System.Runtime.CompilerServices.SpecialName]
-  internal static ATL.ag* StringConstruct(ATL.ag* _this, ATL.ag* strSrc) {
+  internal static ATL.CStringT* StringConstruct(ATL.CStringT* _this, ATL.CStringT* strSrc) {
     // The copy constructor does not copy characters. It takes the source's 16-byte header and
     // stores the data pointer that StringDataClone returns, moved back past the header. Both
     // strings may then refer to the same buffer.
@@ -2074,26 +2074,26 @@ unsafe internal partial class Module1 {
     isDefaultDomain = false;
   }
   internal static void ResetInitializedPerProcess() {
-    initializedPerProcess = default(b.Progress.State);
+    initializedPerProcess = default(CrtImplementationDetails.Progress.State);
   }
   internal static void ResetInitializedNative() {
-    initializedNative = default(b.Progress.State);
+    initializedNative = default(CrtImplementationDetails.Progress.State);
   }
   internal static void ResetInitializedPerAppDomain() {
-    initializedPerAppDomain = default(b.Progress.State);
+    initializedPerAppDomain = default(CrtImplementationDetails.Progress.State);
   }
   internal static void ResetInitializedVtables() {
-    initializedVtables = default(b.Progress.State);
+    initializedVtables = default(CrtImplementationDetails.Progress.State);
   }
-  internal static void InitializeDefaultAppDomain(b.LanguageSupport* _this) {
+  internal static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* _this) {
     // The stored message names this stage in case the step after it throws.
-    GcRootAssign(((ep*) _this), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    GcRootAssign(((GcRoot*) _this), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
     EnterDefaultDomain();
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static void InitializeUninitializer(b.LanguageSupport* _this) {
+  internal static void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* _this) {
     // The unload handler is registered under its own failure message.
-    GcRootAssign(((ep*) _this), "The C++ module failed to load during registration for the unload events.\n");
+    GcRootAssign(((GcRoot*) _this), "The C++ module failed to load during registration for the unload events.\n");
     RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
   }
   internal static void RunAppExitCallbacks() {
@@ -2140,7 +2140,7 @@ unsafe internal partial class Module1 {
   [System.Diagnostics.DebuggerStepThrough]
   [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState,
       System.Runtime.ConstrainedExecution.Cer.Success)]
-  internal static void LanguageSupportCleanup(b.LanguageSupport* _this, System.Exception innerException) {
+  internal static void LanguageSupportCleanup(CrtImplementationDetails.LanguageSupport* _this, System.Exception innerException) {
     try{
       bool lastReference = System.Threading.Interlocked.Decrement(ref appDomainCount) == 0;
       RunAppExitCallbacks();
@@ -2160,13 +2160,13 @@ unsafe internal partial class Module1 {
   [System.Diagnostics.DebuggerStepThrough]
   [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState,
       System.Runtime.ConstrainedExecution.Cer.Success)]
-  internal static void LanguageSupportInitialize(b.LanguageSupport* _this) {
+  internal static void LanguageSupportInitialize(CrtImplementationDetails.LanguageSupport* _this) {
     bool incremented = false;
     System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
     try{
       // This message is stored first and is replaced by later steps, such as
       // InitializeDefaultAppDomain and InitializeUninitializer, while they run.
-      GcRootAssign(((ep*) _this), "The C++ module failed to load.\n");
+      GcRootAssign(((GcRoot*) _this), "The C++ module failed to load.\n");
       System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
       try{
       }finally{
@@ -2187,25 +2187,25 @@ unsafe internal partial class Module1 {
 
       // The load exception carries the last message stored in the root. Each step stores its own
       // message before it runs, so the message names the stage that failed.
-      ThrowModuleLoadException(GcRootGet(((ep*) _this)), ex);
+      ThrowModuleLoadException(GcRootGet(((GcRoot*) _this)), ex);
     }catch {
       if (incremented) {
         LanguageSupportCleanup(_this, null);
       }
 
-      ThrowModuleLoadException(GcRootGet(((ep*) _this)), (System.Exception) null);
+      ThrowModuleLoadException(GcRootGet(((GcRoot*) _this)), (System.Exception) null);
     }
 
   }
-  internal static b.LanguageSupport* LanguageSupportConstruct(b.LanguageSupport* _this) {
-    GcRootConstruct(((ep*) _this));
+  internal static CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* _this) {
+    GcRootConstruct(((GcRoot*) _this));
     return _this;
   }
-  internal static void LanguageSupportDestruct(b.LanguageSupport* _this) {
-    GcRootDestruct(((ep*) _this));
+  internal static void LanguageSupportDestruct(CrtImplementationDetails.LanguageSupport* _this) {
+    GcRootDestruct(((GcRoot*) _this));
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static ep* GcRootConstruct(ep* _this) {
+  internal static GcRoot* GcRootConstruct(GcRoot* _this) {
     // The handle starts with a null target and holds a string only after GcRootAssign. It is freed
     // in GcRootDestruct.
     System.IntPtr ptr16 = (System.IntPtr) System.Runtime.InteropServices.GCHandle.Alloc((object) null);
@@ -2213,20 +2213,20 @@ unsafe internal partial class Module1 {
     return _this;
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static void GcRootDestruct(ep* _this) {
+  internal static void GcRootDestruct(GcRoot* _this) {
     System.IntPtr ptr17 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
     System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr17;
     handle.Free();
     ((int*) _this)[0] = 0;
   }
   [System.Diagnostics.DebuggerStepThrough]
-  internal static ep* GcRootAssign(ep* _this, string t) {
+  internal static GcRoot* GcRootAssign(GcRoot* _this, string t) {
     System.IntPtr ptr19 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
     System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr19;
     handle.Target = t;
     return _this;
   }
-  internal static string GcRootGet(ep* _this) {
+  internal static string GcRootGet(GcRoot* _this) {
     System.IntPtr ptr20 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
     System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr20;
     // The target is cast to string, so only strings may be assigned to this root.
@@ -2333,7 +2333,7 @@ unsafe internal partial class Module1 {
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static System.ModuleHandle GetThisModuleHandle() {
-    return typeof(b.ThisModule).Module.ModuleHandle;
+    return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static delegate*<void*> ResolveMethodToken(delegate*<void*> methodToken) {

@@ -11,14 +11,14 @@ internal struct CPrxDocumentHost { internal struct StreamBuffer { } }
 internal struct TextControlEvents { }
 internal struct az { }
 internal struct bc { }
-internal struct bg { }
+internal struct IPrxTextFieldsPtr { }
 internal struct bq { }
 internal struct el { }
 internal struct em { }
 internal struct en { }
 internal struct eo { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ep { }
+internal struct GcRoot { }
 internal struct PostDllMain { }
 internal struct PostRawDllMain { }
 
@@ -28,7 +28,7 @@ internal enum __enative_startup_state {
   __initialized
 }
 
-namespace b {
+namespace CrtImplementationDetails {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   internal struct LanguageSupport { }
   internal static class Progress {

@@ -84,7 +84,7 @@ namespace ATL {
   public struct CComTypeInfoHolder { public struct stringdispid { } }
   public struct CStringData { }
   public struct IAtlStringMgr { }
-  public struct ag { }
+  public struct CStringT { }
   public struct am { }
   public struct ap { }
   public struct aq { }
@@ -93,7 +93,7 @@ namespace ATL {
   public struct bh { }
   public struct bl { }
   public struct bm { }
-  public struct bn { }
+  public struct CComCritSecLock { }
   public struct ek { }
 }
 

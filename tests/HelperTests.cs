@@ -72,7 +72,7 @@ public unsafe class HelperTests {
   [Fact]
   public void CStringCopySharesUnlessLockedAndPrepareWriteForks() {
     var s = Host.CString("abc");
-    var t = (ATL.ag*) M.@new(4);
+    var t = (ATL.CStringT*) M.@new(4);
     M.StringConstruct(t, s);
     Assert.Equal(*(int*) s, *(int*) t);
     Assert.Equal(2, Head(s)[3]);
@@ -155,7 +155,7 @@ public unsafe class HelperTests {
     InitializeCriticalSection(cs);
     EnterCriticalSection(cs);
     EnterCriticalSection(cs);
-    var lk = (ATL.bn*) M.@new(8);
+    var lk = (ATL.CComCritSecLock*) M.@new(8);
     *(int*) lk = (int) cs;
     ((byte*) lk)[4] = 1;
     M.CriticalSectionUnlock(lk);

@@ -48,8 +48,8 @@ internal unsafe sealed class Host : System.IDisposable {
   }
 
   /// <summary>A CString holding the text, in the layout the module reads.</summary>
-  public static ATL.ag* CString(string text) {
-    ATL.ag* s = (ATL.ag*) Module1.@new(4);
+  public static ATL.CStringT* CString(string text) {
+    ATL.CStringT* s = (ATL.CStringT*) Module1.@new(4);
     fixed (char* chars = text) Module1.StringConstruct(s, chars);
     return s;
   }

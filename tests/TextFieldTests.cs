@@ -11,10 +11,10 @@ public unsafe class TextFieldTests {
     return field;
   }
 
-  static string Text(void* dialog, int offset) => new string(Module1.StringGetText((ATL.ag*) ((byte*) dialog + offset)));
+  static string Text(void* dialog, int offset) => new string(Module1.StringGetText((ATL.CStringT*) ((byte*) dialog + offset)));
 
   static string EditText(CUiTextFieldEditDlg* dialog, int offset) {
-    ATL.ag* text = Host.CString("");
+    ATL.CStringT* text = Host.CString("");
     Module1.WndGetWindowText((CWnd*) ((byte*) dialog + offset), text);
     return new string(Module1.StringGetText(text));
   }
@@ -119,7 +119,7 @@ public unsafe class TextFieldTests {
 
   [Fact]
   public void TextFieldsGetInterfaceRaisesEPointerForNoInterface() {
-    bg* holder = (bg*) Module1.@new(4);
+    IPrxTextFieldsPtr* holder = (IPrxTextFieldsPtr*) Module1.@new(4);
     COMException e = Assert.Throws<COMException>(() => Module1.TextFieldsGetInterface(holder));
     Assert.Equal(unchecked((int) 0x80004003), e.HResult);
     IPrxTextFields* fields = (IPrxTextFields*) Module1.@new(4);
