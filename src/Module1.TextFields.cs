@@ -51,7 +51,7 @@ unsafe internal partial class Module1 {
     TextFieldsBarClear(bar);
     TXTextControl.TextFieldCollectionBase.TextFieldEnumerator enumerator = GetTextControl(_this).TextFields.GetEnumerator();
     while (enumerator.MoveNext()) {
-      TXTextControl.TextField field = (TXTextControl.TextField) (object) enumerator.Current;
+      TXTextControl.TextField field = (TXTextControl.TextField) enumerator.Current;
       // The name goes to the bar as a CString, whose object is the 4-byte address of its
       // characters.
       int name;

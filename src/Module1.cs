@@ -1044,11 +1044,9 @@ unsafe internal partial class Module1 {
   /// read from that helper.
   /// </summary>
   internal static System.Windows.Forms.Control GetControl(Microsoft.VisualC.MFC.CWinFormsControlSite* _this) {
-    System.IntPtr ptr2 = (System.IntPtr) new System.IntPtr(((int*) _this)[60]);
-    System.Runtime.InteropServices.GCHandle helperHandle = (System.Runtime.InteropServices.GCHandle) ptr2;
+    System.Runtime.InteropServices.GCHandle helperHandle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[60]);
     System.Windows.Forms.Control control = ((Microsoft.VisualC.MFC.CWinFormsEventsHelper) helperHandle.Target).m_pControl;
-    System.IntPtr ptr3 = (System.IntPtr) new System.IntPtr(((int*) _this)[60]);
-    System.Runtime.InteropServices.GCHandle checkHandle = (System.Runtime.InteropServices.GCHandle) ptr3;
+    System.Runtime.InteropServices.GCHandle checkHandle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[60]);
     // An invalid argument exception is raised through MFC when the handle target has been
     // collected or the helper has no control.
     if ((checkHandle.Target == null) || (control == null)) {
@@ -1059,8 +1057,7 @@ unsafe internal partial class Module1 {
   internal static void ControlCreationInfoExDestruct(Microsoft.VisualC.MFC.CControlCreationInfoEx* _this) {
     // Field 1 holds a GCHandle that is freed here. The field is then zeroed so that the stale
     // handle value is not kept.
-    System.IntPtr ptr2 = (System.IntPtr) new System.IntPtr(((int*) _this)[1]);
-    ((System.Runtime.InteropServices.GCHandle) ptr2).Free();
+    ((System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[1])).Free();
     ((int*) _this)[1] = 0;
   }
   /// <summary>
@@ -1140,7 +1137,7 @@ unsafe internal partial class Module1 {
       do {
         enumerator.MoveNext();
       }while(--num > 0);
-      return (TXTextControl.TextField) (object) enumerator.Current;
+      return (TXTextControl.TextField) enumerator.Current;
     }
 
     return null;
@@ -1153,7 +1150,7 @@ unsafe internal partial class Module1 {
     if (GetTextControl(_this).TextFields.Count > 0) {
       TXTextControl.TextFieldCollectionBase.TextFieldEnumerator enumerator = GetTextControl(_this).TextFields.GetEnumerator();
       while (enumerator.MoveNext()) {
-        TXTextControl.TextField field = (TXTextControl.TextField) (object) enumerator.Current;
+        TXTextControl.TextField field = (TXTextControl.TextField) enumerator.Current;
         if (field.ID == key) {
           return field;
         }
@@ -1351,8 +1348,7 @@ unsafe internal partial class Module1 {
       }
 
       ((int*) _this)[1] = (int) length;
-      System.IntPtr ptr15 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-      System.Runtime.InteropServices.Marshal.Copy(array, 0, ptr15, ((int*) _this)[1]);
+      System.Runtime.InteropServices.Marshal.Copy(array, 0, new System.IntPtr(((int*) _this)[0]), ((int*) _this)[1]);
     }
   }
   internal static char* StreamBufferToBstr(CPrxDocumentHost.StreamBuffer* _this) {
@@ -1846,16 +1842,14 @@ unsafe internal partial class Module1 {
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void ReleaseHandle(el* _this) {
-    System.IntPtr ptr2 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr2;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     // The handle is freed and the field cleared. Releasing again would free a zero handle.
     handle.Free();
     ((int*) _this)[0] = 0;
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void ReleaseHandle(em* _this) {
-    System.IntPtr ptr5 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr5;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     handle.Free();
     ((int*) _this)[0] = 0;
   }
@@ -1866,31 +1860,26 @@ unsafe internal partial class Module1 {
     AtlThrow(unchecked((int) 0x8007000E));
   }
   internal static void SetExportXaml(Impl.AnimationEditorImpl* _this, char* bstrXaml) {
-    System.IntPtr ptr6 = (System.IntPtr) new System.IntPtr(((int*) _this)[1]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr6;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[1]);
     ((Prognoz.P5.Wpf.Controls.ChartAnimationEditor.Editor) handle.Target).ExportXaml = ToManagedString(bstrXaml);
   }
   internal static void SetResultSettings(Impl.AnimationEditorImpl* _this, char* bstrXaml) {
-    System.IntPtr ptr7 = (System.IntPtr) new System.IntPtr(((int*) _this)[1]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr7;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[1]);
     ((Prognoz.P5.Wpf.Controls.ChartAnimationEditor.Editor) handle.Target).ResultSettings = ToManagedString(bstrXaml);
   }
   internal static void SetClientCulture(Impl.AnimationEditorImpl* _this, char* bstrCulture) {
-    System.IntPtr ptr8 = (System.IntPtr) new System.IntPtr(((int*) _this)[1]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr8;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[1]);
     ((Prognoz.P5.Wpf.Controls.ChartAnimationEditor.Editor) handle.Target).ClientCulture = ToManagedString(bstrCulture);
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void ReleaseHandle(en* _this) {
-    System.IntPtr ptr9 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr9;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     handle.Free();
     ((int*) _this)[0] = 0;
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void ReleaseHandle(eo* _this) {
-    System.IntPtr ptr10 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr10;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     handle.Free();
     ((int*) _this)[0] = 0;
   }
@@ -2208,27 +2197,23 @@ unsafe internal partial class Module1 {
   internal static GcRoot* GcRootConstruct(GcRoot* _this) {
     // The handle starts with a null target and holds a string only after GcRootAssign. It is freed
     // in GcRootDestruct.
-    System.IntPtr ptr16 = (System.IntPtr) System.Runtime.InteropServices.GCHandle.Alloc((object) null);
-    ((int*) _this)[0] = (int) ptr16.ToPointer();
+    ((int*) _this)[0] = (int) ((System.IntPtr) System.Runtime.InteropServices.GCHandle.Alloc(null)).ToPointer();
     return _this;
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static void GcRootDestruct(GcRoot* _this) {
-    System.IntPtr ptr17 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr17;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     handle.Free();
     ((int*) _this)[0] = 0;
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static GcRoot* GcRootAssign(GcRoot* _this, string t) {
-    System.IntPtr ptr19 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr19;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     handle.Target = t;
     return _this;
   }
   internal static string GcRootGet(GcRoot* _this) {
-    System.IntPtr ptr20 = (System.IntPtr) new System.IntPtr(((int*) _this)[0]);
-    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) ptr20;
+    System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle) new System.IntPtr(((int*) _this)[0]);
     // The target is cast to string, so only strings may be assigned to this root.
     return ((string) handle.Target);
   }
@@ -2237,8 +2222,7 @@ unsafe internal partial class Module1 {
     // A zero handle gives null instead of a GCHandle, so callers can test for "no lock" without
     // freeing anything.
     if (lockHandle != null) {
-      System.IntPtr ptr11 = (System.IntPtr) new System.IntPtr(lockHandle);
-      return (System.ValueType) System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr11);
+      return System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(lockHandle));
     }
 
     return null;
@@ -2308,8 +2292,7 @@ unsafe internal partial class Module1 {
     if (LockInitialize() == true) {
       // Each exit list starts as 128 bytes, room for 32 pointer-sized entries on a 32-bit process.
       // That is why the size is set to 0x20. The begin pointer is stored encoded.
-      System.IntPtr ptr12 = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-      __onexitbegin_m = (delegate*<void>*) _encode_pointer(ptr12.ToPointer());
+      __onexitbegin_m = _encode_pointer(System.Runtime.InteropServices.Marshal.AllocHGlobal(128).ToPointer());
       // Begin and end are the same, so the list starts empty.
       __onexitend_m = __onexitbegin_m;
       __exit_list_size = 0x00000020;
@@ -2323,8 +2306,7 @@ unsafe internal partial class Module1 {
     // This version returns 1 even when the lock could not be set up. In that case the begin and
     // end pointers and the size are left unchanged.
     if (LockInitialize() == true) {
-      System.IntPtr ptr13 = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-      __onexitbegin_app_domain = (delegate*<void>*) _encode_pointer(ptr13.ToPointer());
+      __onexitbegin_app_domain = (delegate*<void>*) _encode_pointer(System.Runtime.InteropServices.Marshal.AllocHGlobal(128).ToPointer());
       __onexitend_app_domain = __onexitbegin_app_domain;
       __exit_list_size_app_domain = 0x00000020;
     }
@@ -2337,12 +2319,10 @@ unsafe internal partial class Module1 {
   }
   [System.Diagnostics.DebuggerStepThrough]
   internal static delegate*<void*> ResolveMethodToken(delegate*<void*> methodToken) {
-    System.IntPtr ptr21 = System.IntPtr.Zero;
     // The method token is treated as a metadata token of this module and turned into a callable
     // address. Tokens from another module give a different method or fail.
     System.RuntimeMethodHandle handle = GetThisModuleHandle().ResolveMethodHandle((int) methodToken);
-    ptr21 = handle.GetFunctionPointer();
-    return (delegate*<void*>) ptr21.ToPointer();
+    return (delegate*<void*>) handle.GetFunctionPointer().ToPointer();
   }
 }
 
