@@ -10,7 +10,7 @@ unsafe internal partial class Module1 {
   // The delegates behind the native tables are kept here so that the function pointers stay valid.
   internal static readonly System.Delegate[] sheetEntries = {
     new SheetEntry(sheet => UpdateTextFieldsBarFromSheet((CUiPrxCtrlDocument*) sheet)),
-    new SheetComboEntry((sheet, combo) => FillComboBox((CUiPrxCtrlDocument*) (((uint) sheet) - ((uint) 124)), combo))
+    new SheetComboEntry((sheet, combo) => FillComboBox((CUiPrxCtrlDocument*) ((uint) sheet - 124), combo))
   };
   internal static readonly System.Delegate[] messageMapEntries = { new FocusHandler(OnSetFocus), new CommandRangeHandler(OnTableCommand) };
   internal static void** sheetVtable;
@@ -19,7 +19,7 @@ unsafe internal partial class Module1 {
   /// A table of function pointers in native memory, one for each delegate, in their order.
   /// </summary>
   internal static void** FunctionTable(System.Delegate[] entries) {
-    void** table = (void**) @new(((uint) (4 * entries.Length)));
+    void** table = (void**) @new((uint) (4 * entries.Length));
     for (int i = 0; i < entries.Length; i++) {
       table[i] = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(entries[i]).ToPointer();
     }
@@ -34,7 +34,7 @@ unsafe internal partial class Module1 {
     // The form has no dialog template of its own: its controls are created by
     // CreateDocumentWindow.
     CtrlFormConstruct(((CUiCtrlForm*) _this), 0u);
-    CUiPrxSheet* sheet = (CUiPrxSheet*) (((uint) _this) + ((uint) 124));
+    CUiPrxSheet* sheet = (CUiPrxSheet*) ((uint) _this + 124);
     SheetConstruct(sheet, null);
     if (sheetVtable == null) {
       // Slot 0 refreshes the text fields bar, slot 1 fills the style combo.
@@ -42,7 +42,7 @@ unsafe internal partial class Module1 {
     }
 
     ((void***) sheet)[0] = sheetVtable;
-    CUiPrxCtrlDocumentImpl* impl = (CUiPrxCtrlDocumentImpl*) @new(((uint) 184));
+    CUiPrxCtrlDocumentImpl* impl = (CUiPrxCtrlDocumentImpl*) @new(184);
     ImplConstruct(impl, _this);
     ((CUiPrxCtrlDocumentImpl**) _this)[11] = impl;
     ((CUiPrxCtrlDocumentImpl**) _this)[42] = impl;
@@ -54,8 +54,8 @@ unsafe internal partial class Module1 {
   /// </summary>
   internal static CUiPrxCtrlDocumentImpl* ImplConstruct(CUiPrxCtrlDocumentImpl* _this, CUiPrxCtrlDocument* document) {
     ((void**) _this)[20] = null;
-    ((CUiPrxCtrlDocument**) (((uint) _this) + ((uint) 84)))[0] = document;
-    ((byte*) _this)[180] = (byte) 0;
+    ((CUiPrxCtrlDocument**) ((uint) _this + 84))[0] = document;
+    ((byte*) _this)[180] = 0;
     return _this;
   }
   /// <summary>
@@ -76,8 +76,8 @@ unsafe internal partial class Module1 {
   /// </summary>
   internal static AFX_MSGMAP* GetThisMessageMap() {
     if (messageMap == null) {
-      void** map = (void**) @new(((uint) 8));
-      uint* entries = (uint*) @new(((uint) 72));
+      void** map = (void**) @new(8);
+      uint* entries = (uint*) @new(72);
       void** handlers = FunctionTable(messageMapEntries);
       MessageMapEntry(entries, 0x0007u, 0u, 0u, handlers[0]);
       MessageMapEntry(entries + 8, 0x0111u, 25563u, 25571u, handlers[1]);
@@ -98,7 +98,7 @@ unsafe internal partial class Module1 {
   /// </summary>
   internal static void TextControlEventsPositionChanged(TextControlEvents* _this) {
     CUiPrxCtrlDocument* document = ((CUiPrxCtrlDocument**) _this)[0];
-    CUiPrxBaseReporter* reporter = ReportViewerGetReporter(SheetGetViewer(((CUiPrxSheet*) (((uint) document) + ((uint) 124)))));
+    CUiPrxBaseReporter* reporter = ReportViewerGetReporter(SheetGetViewer((CUiPrxSheet*) ((uint) document + 124)));
     if (reporter != null) {
       UpdateReporter(document, reporter);
     }

@@ -62,7 +62,7 @@ unsafe internal partial class Module1 {
         initializedNative = CrtImplementationDetails.Progress.State.Started;
         __native_startup_state = __enative_startup_state.__initializing;
         PostRawDllMainAttach();
-        PostDllMain* block = (PostDllMain*) @new(((uint) 8));
+        PostDllMain* block = (PostDllMain*) @new(8);
         if (block == null) {
           AfxThrowMemoryException();
         }
@@ -99,7 +99,7 @@ unsafe internal partial class Module1 {
   internal static void PostDllMainExit() {
     // The exit-list destructor of the PostDllMain object: MFC's DllMain sees the detach.
     PostDllMainDestruct(postDllMain);
-    delete(((void*) postDllMain));
+    delete(postDllMain);
     postDllMain = null;
   }
   internal static void EnterDefaultDomain() {
@@ -151,7 +151,7 @@ unsafe internal partial class Module1 {
     // The module's clean-up releases its cached WPF library object (GetWpfLib). The lock
     // references are released by the exit lists themselves.
     if (wpfLib != null) {
-      delete(((void*) wpfLib));
+      delete(wpfLib);
       wpfLib = null;
     }
 

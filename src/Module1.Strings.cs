@@ -44,7 +44,7 @@ unsafe internal partial class Module1 {
       StringMgrFree((ATL.IAtlStringMgr*) (uint) old[0], (ATL.CStringData*) old);
     }
 
-    ((int*) _this)[0] = (int) (((uint) data) + 16);
+    ((int*) _this)[0] = (int) ((uint) data + 16);
   }
   internal static void StringReallocate(ATL.aq* _this, int nLength) {
     // The manager grows the block to nLength characters and keeps the text; the block may move.
@@ -54,7 +54,7 @@ unsafe internal partial class Module1 {
       ThrowStringOutOfMemory();
     }
 
-    ((int*) _this)[0] = (int) (((uint) data) + 16);
+    ((int*) _this)[0] = (int) ((uint) data + 16);
   }
   internal static WpfUtils.Impl.WpfLibImpl* WpfLibConstruct(WpfUtils.Impl.WpfLibImpl* _this) {
     // Byte 0 records whether the WPF library could be loaded. Where PresentationFramework is not

@@ -19,7 +19,7 @@ unsafe internal partial class Module1 {
   /// </summary>
   internal static void InsertTable(CUiPrxCtrlDocument* _this) {
     // 596 for the second edit plus the edit's own 208 bytes.
-    InsertTableDlg* dlg = (InsertTableDlg*) @new(((uint) 804));
+    InsertTableDlg* dlg = (InsertTableDlg*) @new(804);
     InsertTableConstruct(dlg, ((CWnd*) _this));
     try{
       if (AxiomDialogDoModal(((CUiAxiomDialog*) dlg)) == 1) {
@@ -28,7 +28,7 @@ unsafe internal partial class Module1 {
 
     }finally{
       InsertTableDestruct(dlg);
-      delete(((void*) dlg));
+      delete(dlg);
     }
 
   }
@@ -51,16 +51,16 @@ unsafe internal partial class Module1 {
     // that columns and rows cannot be mistaken for each other).
     ((int*) _this)[95] = 3;
     ((int*) _this)[96] = 2;
-    IntegerEditConstruct(((CUiIntegerEdit*) (((uint) _this) + ((uint) 388))));
-    IntegerEditConstruct(((CUiIntegerEdit*) (((uint) _this) + ((uint) 596))));
+    IntegerEditConstruct((CUiIntegerEdit*) ((uint) _this + 388));
+    IntegerEditConstruct((CUiIntegerEdit*) ((uint) _this + 596));
     return _this;
   }
   /// <summary>
   /// The dialog's destructor: the edits, last constructed first, then the base dialog.
   /// </summary>
   internal static void InsertTableDestruct(InsertTableDlg* _this) {
-    IntegerEditDestruct(((CUiIntegerEdit*) (((uint) _this) + ((uint) 596))));
-    IntegerEditDestruct(((CUiIntegerEdit*) (((uint) _this) + ((uint) 388))));
+    IntegerEditDestruct((CUiIntegerEdit*) ((uint) _this + 596));
+    IntegerEditDestruct((CUiIntegerEdit*) ((uint) _this + 388));
     DlgBaseDestruct(((CUiDlgBase*) _this));
   }
 }

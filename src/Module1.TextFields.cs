@@ -28,10 +28,10 @@ unsafe internal partial class Module1 {
     }
 
     ((void***) _this)[0] = textFieldEditVtable;
-    WndConstruct(((CWnd*) (((uint) _this) + ((uint) 380))));
-    WndConstruct(((CWnd*) (((uint) _this) + ((uint) 464))));
-    StringConstruct(((ATL.CStringT*) (((uint) _this) + ((uint) 548))), (char*) null);
-    StringConstruct(((ATL.CStringT*) (((uint) _this) + ((uint) 552))), (char*) null);
+    WndConstruct((CWnd*) ((uint) _this + 380));
+    WndConstruct((CWnd*) ((uint) _this + 464));
+    StringConstruct((ATL.CStringT*) ((uint) _this + 548), (char*) null);
+    StringConstruct((ATL.CStringT*) ((uint) _this + 552), (char*) null);
     return _this;
   }
   /// <summary>
@@ -39,8 +39,8 @@ unsafe internal partial class Module1 {
   /// does.
   /// </summary>
   internal static void TextFieldEditDestruct(CUiTextFieldEditDlg* _this) {
-    EditDestruct(((CEdit*) (((uint) _this) + ((uint) 464))));
-    EditDestruct(((CEdit*) (((uint) _this) + ((uint) 380))));
+    EditDestruct((CEdit*) ((uint) _this + 464));
+    EditDestruct((CEdit*) ((uint) _this + 380));
     DlgBaseDestruct(((CUiDlgBase*) _this));
   }
   /// <summary>
