@@ -1,6 +1,6 @@
 // Declarations of the outside native types that the module names: Windows, OLE, the C runtime, GDI+, MFC, ATL and the
 // report viewer host. They stand for types of libraries and a host program that are not on this platform; the module
-// only passes their addresses on, so they are opaque unless a job reads their members.
+// only passes their addresses on, so they are opaque unless the module reads their members.
 #pragma warning disable CS0169
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Jobs 3, 4, 5 and 9 through the document as the host creates it.
+// Character and paragraph formatting, lists, styles, editing and the view, through the document as the host creates it.
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 13-15: the document host buffer, the COM and string helpers, the WPF bridges, run through the module's code.
+// The document host buffer, the COM and string helpers and the WPF bridges, run through the module's code.
 // Every block whose address the module stores in an int or adds to through (uint) comes from Module1.@new.
 using System;
 using System.Runtime.InteropServices;

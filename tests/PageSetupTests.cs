@@ -1,4 +1,4 @@
-// Page setup (job 8) on the stand-in printer (CUPS PDF, the default).
+// Page setup on the stand-in printer (CUPS PDF, the default).
 using System;
 using System.Drawing;
 using System.Drawing.Printing;

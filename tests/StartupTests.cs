@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using Xunit;
 using M = Module1;
 
-// Job 1: the module's start-up and unload.
+// The module's start-up and unload.
 public unsafe class StartupTests {
   [DllImport("stubs")] static extern int HostCount(string name, int value);
 

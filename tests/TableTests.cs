@@ -1,4 +1,4 @@
-// Jobs 6 and 7: the table commands and the insert table dialog, run through the document as the host creates it.
+// The table commands and the insert table dialog, run through the document as the host creates it.
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
