@@ -1363,8 +1363,8 @@ unsafe internal partial class Module1 {
   }
   internal static CObject* CreateObject() {
     bool constructed = false;
-    // The document takes 176 raw bytes and is built in place by DocumentConstruct. When
-    // DocumentConstruct throws, the unwind helper frees the memory through DeletePointer.
+    // The document's 176 bytes are built in place by DocumentConstruct. If it throws, the unwind
+    // helper frees the memory through DeletePointer.
     CUiPrxCtrlDocument* document = (CUiPrxCtrlDocument*) @new(((uint) 176));
     CUiPrxCtrlDocument* result;
     try{
@@ -1487,20 +1487,17 @@ unsafe internal partial class Module1 {
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool CanCopySelection(CUiPrxCtrlDocument* _this) {
     PrxTextControl textControl = GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]);
-    bool expected = true;
-    return textControl.CanCopy == expected;
+    return textControl.CanCopy;
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool CanPasteClipboard(CUiPrxCtrlDocument* _this) {
     PrxTextControl textControl = GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]);
-    bool expected = true;
-    return textControl.CanPaste == expected;
+    return textControl.CanPaste;
   }
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool CanCutSelection(CUiPrxCtrlDocument* _this) {
     PrxTextControl textControl = GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]);
-    bool expected = true;
-    return textControl.CanCopy == expected;
+    return textControl.CanCopy;
   }
   internal static void CopySelection(CUiPrxCtrlDocument* _this) {
     GetTextControl(((CUiPrxCtrlDocumentImpl**) _this)[11]).Copy();
@@ -1834,8 +1831,8 @@ unsafe internal partial class Module1 {
   [System.Runtime.CompilerServices.SpecialName]
   internal static ATL.CStringT* StringConstruct(ATL.CStringT* _this, ATL.CStringT* strSrc) {
     // The copy constructor does not copy characters. It takes the source's 16-byte header and
-    // stores the data pointer that StringDataClone returns, moved back past the header. Both
-    // strings may then refer to the same buffer.
+    // stores StringDataClone's data pointer, moved back past the header. Both strings may then
+    // refer to the same buffer.
     ATL.CStringData* data = StringDataClone(((int*) strSrc)[0] - 16);
     ((int*) _this)[0] = (int) (((uint) data) + 16);
     return _this;
@@ -1955,8 +1952,8 @@ unsafe internal partial class Module1 {
     }
 
     // The word at index 3 of the header is used as a reference count. When it is above 1, the
-    // buffer is shared, and StringFork is called instead of growing in place, so the other holders
-    // never see this write.
+    // buffer is shared, and StringFork runs instead of growing in place, so other holders never
+    // see this write.
     if (((int*) p)[3] > 1) {
       StringFork(_this, nLength);
       return ;
@@ -2048,8 +2045,8 @@ unsafe internal partial class Module1 {
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
   internal static bool NeedsInitialization() {
     // Initialization is needed when HasPerProcessInitializers holds and perProcessInitialized is
-    // not yet set, or when HasNativeInitializers holds, nativeInitializationStarted is not set and
-    // native start-up has not begun.
+    // not yet set, or when HasNativeInitializers holds, nativeInitializationStarted is
+    // not set and native start-up has not begun.
     return (HasPerProcessInitializers() && !perProcessInitialized) ||
         (HasNativeInitializers() && !nativeInitializationStarted && __native_startup_state == __enative_startup_state.__uninitialized);
   }
@@ -2090,14 +2087,15 @@ unsafe internal partial class Module1 {
   }
   /// <summary>
   /// Process shutdown runs the exit callbacks first. It then resets the flags
-  /// perProcessInitialized and nativeInitializationStarted so that NeedsInitialization would
-  /// report true again.
+  /// perProcessInitialized and nativeInitializationStarted so that
+  /// NeedsInitialization would report true again.
   /// </summary>
   internal static int ProcessShutdown(void* cookie) {
     _exit_callback();
     perProcessInitialized = false;
     // _cexit runs, and the native start-up state returns to uninitialized, only when
-    // nativeStartupRan is set. The flag is cleared so that this block runs at most once.
+    // nativeStartupRan is set.
+    // The flag is cleared so that this block runs at most once.
     if (nativeStartupRan) {
       _cexit();
       __native_startup_state = __enative_startup_state.__uninitialized;
