@@ -2113,8 +2113,7 @@ unsafe internal partial class Module1 {
     // when the module has finished initializing.
     if ((moduleInitialized != 0) && (System.Threading.Interlocked.Exchange(ref unloadStarted, 1) == 0)) {
       // The shared count appDomainCount is decremented on every unload. Only the caller that
-      // brings it to zero runs CleanupPerProcess, after the application-domain exit callbacks have
-      // run.
+      // brings it to zero runs CleanupPerProcess, after the AppDomain's exit callbacks have run.
       bool lastReference = System.Threading.Interlocked.Decrement(ref appDomainCount) == 0;
       _app_exit_callback();
       if (lastReference) {
